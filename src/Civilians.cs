@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class Civilians : MonoBehaviour {
+	
+	UIController _uiController;
+
+	public GameObject _go_regdollBody;
+	// Use this for initialization
+	void Start () {
+	
+		_go_regdollBody.SetActive (false);
+
+		_uiController = FindObjectOfType<UIController> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	public void CreateRegdoll()
+	{
+
+	
+
+		Debug.Log ("regdoll created");
+
+		// The ragdoll must not be a child of this object, which is destroyed on the next line.
+		_go_regdollBody.SetActive (true);
+
+		Destroy (this.gameObject);
+
+		Invoke ("MissionComplete", 1.5f);
+	}
+
+	/// <summary>
+	/// Despite its name, this fails the mission.
+	/// </summary>
+	public void MissionComplete()
+	{
+		Debug.Log ("civilian se mission fail called");
+
+		_uiController.MissionFail ();
+	}
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Loads level_1 when Level_One is called.
+/// </summary>
+public class kalayBadal : UnityEngine.MonoBehaviour {
+    public kalayBadal() {
+    }
+    private void Start() {
+    }
+    private void Update() {
+    }
+    public void Level_One() {
+        UnityEngine.SceneManagement.SceneManager.LoadScene("level_1");
+    }
+}

@@ -1,0 +1,56 @@
+public class lv_8_trigger : UnityEngine.MonoBehaviour {
+    public lv_8_trigger() {
+    }
+    private void Start() {
+    }
+    private void Update() {
+    }
+    /// <summary>
+    /// On player contact, hides the parent's map marker, counts this as an enemy kill and removes
+    /// the trigger object.
+    /// </summary>
+    private void OnTriggerEnter(UnityEngine.Collider other) {
+        if (other.gameObject.tag == "Player") {
+            base.transform.parent.gameObject.GetComponent<MapMarker>().enabled = false;
+            // Requires an OnEnemyDead on the same object; EnemyDead runs before Destroy, which
+            // only takes effect at the end of the frame.
+            base.gameObject.GetComponent<OnEnemyDead>().EnemyDead();
+            UnityEngine.Object.Destroy(base.gameObject);
+        }
+    }
+}
+/// <summary>
+/// Types story one character at a time, then shows _nextPanel and hides itself.
+/// </summary>
+public class AutoType : UnityEngine.MonoBehaviour {
+    public UnityEngine.UI.Text _t_txt;
+    public string story;
+    public UnityEngine.GameObject _nextPanel;
+    private LevelManager _levelManager;
+    public AutoType() {
+    }
+    private void Start() {
+        // Resets the time scale because WaitForSeconds runs on scaled time and would stall at 0.
+        UnityEngine.Time.timeScale = 1f;
+        UnityEngine.Debug.Log(UnityEngine.Time.timeScale + " time ");
+        _t_txt.text = string.Empty;
+        base.StartCoroutine("PlayText");
+    }
+    private System.Collections.IEnumerator PlayText() {
+        string text = story;
+        int index = 0;
+        // At 0.07 s per character, a 100-character story takes about 7 seconds; an empty story
+        // opens the next panel at once.
+        while (index < text.Length) {
+            char letter = text[index];
+            _t_txt.text += letter;
+            yield return new UnityEngine.WaitForSeconds(0.07f);
+            index++;
+        }
+        OpeningNextPanel();
+    }
+    public void OpeningNextPanel() {
+        _nextPanel.SetActive(true);
+        base.gameObject.SetActive(false);
+    }
+}

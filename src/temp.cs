@@ -1,0 +1,14 @@
+/// <summary>
+/// Logs the name of whatever enters the trigger.
+/// </summary>
+public class temp : UnityEngine.MonoBehaviour {
+    public temp() {
+    }
+    private void Start() {
+    }
+    private void Update() {
+    }
+    private void OnTriggerEnter(UnityEngine.Collider other) {
+        UnityEngine.Debug.Log(other.gameObject.name);
+    }
+}
