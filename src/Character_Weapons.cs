@@ -153,10 +153,10 @@ public class Character_Weapons : MonoBehaviour
 		// Five seconds covers the attack animation before the earlier weapon returns.
 		yield return new WaitForSeconds (5);
 		
-		// Only the stealth objects are switched off here, so after a shackle attack the shackle
-		// objects stay active.
 		Stealth_Handler.SetActive (false);
 		Stealth_Obj.SetActive (false);
+		Shackle_Handler.SetActive (false);
+		Shackle_Obj.SetActive (false);
 		
 		if (CurrentIndex != -1)
 		{

@@ -24,10 +24,10 @@ public class Civilians : MonoBehaviour {
 
 		Debug.Log ("regdoll created");
 
-		// The ragdoll must not be a child of this object, which is destroyed on the next line.
+		// The ragdoll must not be a child of this object, which is hidden on the next line.
 		_go_regdollBody.SetActive (true);
 
-		Destroy (this.gameObject);
+		gameObject.SetActive (false);
 
 		Invoke ("MissionComplete", 1.5f);
 	}

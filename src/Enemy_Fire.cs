@@ -3,7 +3,7 @@ using UnityEngine;
 public class Enemy_Fire : MonoBehaviour
 {
 	public GameObject Player;
-	private GameObject Companion;
+	public GameObject Companion;
 	
 	private GameObject Muzzle;
 	
@@ -32,7 +32,6 @@ public class Enemy_Fire : MonoBehaviour
 	
 	public void ShootFromPistol ()
 	{
-		Vector3 forward = Origin.transform.TransformDirection(Vector3.forward);
 		
 		// With a companion set, each shot picks it or the player at even odds.
 		if (Companion != null) 
@@ -50,6 +49,7 @@ public class Enemy_Fire : MonoBehaviour
 		{
 			transform.LookAt (Player.transform);
 		}
+		Vector3 forward = Origin.transform.TransformDirection(Vector3.forward);
 		
 		if(Muzzle != null)
 		{

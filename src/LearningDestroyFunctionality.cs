@@ -76,12 +76,12 @@ public class LearningDestroyFunctionality : MonoBehaviour
         // Flags are checked in order win, lose, heal, damage; only the first true one runs.
         if (WinTrigger)
         {
-            // Invoke by name targets this component, which is already being destroyed.
-            Invoke("MissionComplete", _f_DelayMissionCojmplete);
+            // Scheduled on the UIController, since this component's own Invokes die with it.
+            _uiController.Invoke(fade ? "FadeMissionComplete" : "MissionComplete", _f_DelayMissionCojmplete);
         }
         else if (LoseTrigger)
         {
-            Invoke("MissuinFail", _f_DelayMissionCojmplete);
+            _uiController.Invoke("MissionFail", _f_DelayMissionCojmplete);
         }
         else if (HealthIncreament)
         {

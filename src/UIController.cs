@@ -633,6 +633,12 @@ public class UIController : MonoBehaviour
         }
         if (ChargeValue <= 15)
         {
+            _t_batteryLow.enabled = true;
+            if (!WatchVideoAsked)
+            {
+                WatchVideoAsked = true;
+                _panel_watchVideo.SetActive(true);
+            }
         }
         else if (ChargeValue >= 98)
         {
@@ -652,6 +658,8 @@ public class UIController : MonoBehaviour
     }
     public void WatchVideo()
     {
+        _charging.WatchedRewardedVideo();
+        _panel_watchVideo.SetActive(false);
     }
      
     // Intraction Panels

@@ -32,6 +32,7 @@ public class lv_1_jungle : MonoBehaviour
         // Must be found before ManageStartingHud, which uses it.
         _uiComtroller = FindObjectOfType<UIController>();
         ManageStartingHud();
+        Invoke("OpenHintBar_1", 1);
     }
     /// <summary>
     /// Every HUD button is on here; only the custom stealth control from UIController is hidden.

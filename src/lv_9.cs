@@ -22,7 +22,7 @@ public class lv_9 : MonoBehaviour
         ManageHud();
         _uiController = FindObjectOfType<UIController>();
         // Invoke looks the method up by this string at run time.
-        Invoke("CS_hb_31", 1f);
+        Invoke("CS_hb_0", 1f);
     }
 	
 	void Update ()

@@ -192,6 +192,7 @@ namespace UnityEngine {
 		internal static object Invoke(MonoBehaviour b, MethodInfo m, object value) {
 			try { return m.Invoke(b, Args(m, value)); }
 			catch (TargetInvocationException e) { Report(b, m.Name, e.InnerException); return null; }
+			catch (Exception e) { Report(b, m.Name, e); return null; }
 		}
 
 		static void Report(MonoBehaviour b, string method, Exception e) {
