@@ -65,23 +65,23 @@ public static class Program {
 		}
 	}
 
-	/// <summary>A button press: the public method of that name on every live script of the scene.</summary>
+	/// <summary>A button press: the public method of that name on the first live script of the scene
+	/// that has it, as a button calls its one target.</summary>
 	static void Press(string method) {
-		int found = 0;
 		foreach (GameObject root in Scenes.Roots.ToList())
 			if (root != null && root.activeInHierarchy)
 				foreach (MonoBehaviour b in root.GetComponentsInChildren<MonoBehaviour>()) {
 					MethodInfo m = b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
 					if (b == null || m == null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
-					found++;
 					try { m.Invoke(b, null); }
 					catch (TargetInvocationException e) {
 						string error = e.InnerException.GetType().Name + ": " + e.InnerException.Message + " (" + b.GetType().Name + "." + method + ")";
 						Host.Errors.Add(error);
 						Console.Error.WriteLine(error);
 					}
+					return;
 				}
-		if (found == 0) Console.WriteLine("nothing in " + SceneManager.GetActiveScene().name + " has " + method + "()");
+		Console.WriteLine("nothing in " + SceneManager.GetActiveScene().name + " has " + method + "()");
 	}
 
 	static void Show() {
@@ -91,18 +91,21 @@ public static class Program {
 		Console.WriteLine(shown);
 	}
 
-	/// <summary>The scene, its showing panels and hint bars, and the texts on active objects.</summary>
+	/// <summary>
+	/// The scene, its showing panels and hint bars (the HUD hides a panel by moving it 2000 up), and
+	/// the texts on active objects.
+	/// </summary>
 	public static string Status() {
 		List<string> panels = new List<string>(), texts = new List<string>();
 		foreach (GameObject root in Scenes.Roots)
 			if (root != null && root.activeInHierarchy) {
 				foreach (Transform t in root.GetComponentsInChildren<Transform>()) {
 					string n = t.name.ToLowerInvariant();
-					if (n.Contains("panel") || n.Contains("hintbar")) panels.Add(t.name);
+					if ((n.Contains("panel") || n.Contains("hintbar")) && t.position.y < 1000) panels.Add(t.name);
 				}
 				foreach (Text t in root.GetComponentsInChildren<Text>())
 					if (t.gameObject.activeInHierarchy && t.text != "") texts.Add("\"" + t.text.Replace("\n", " ") + "\"");
 			}
-		return "[" + SceneManager.GetActiveScene().name + "] showing: " + string.Join(", ", panels) + (texts.Count > 0 ? " | " + string.Join(" ", texts) : "");
+		return "[" + SceneManager.GetActiveScene().name + "] showing: " + (panels.Count > 0 ? string.Join(", ", panels) : "-") + (texts.Count > 0 ? " | " + string.Join(" ", texts) : "");
 	}
 }

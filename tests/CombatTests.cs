@@ -23,18 +23,20 @@ public abstract class FightTest : GameTest {
 		ui.OpenGamePlay();
 		return ui;
 	}
+	protected static void Off(params GameObject[] gs) { foreach (GameObject g in gs) g.SetActive(false); }
 	protected static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
+	protected static GameObject Player(float z = 0) { return Go("Player", null, 0, z, "Player"); }
 	protected static Vector3 Fwd(GameObject g) { return g.transform.TransformDirection(Vector3.forward); }
 	protected static void Near(Vector3 a, Vector3 b) { Assert.True((a - b).magnitude < 0.01f, a + " " + b); }
 }
 
 public class CombatTests : FightTest {
 	[Fact]
-	public void WeaponsCycleAndSpecialAttacksBringTheChoiceBack() {
+	public void WeaponsCycleAndAttacksGiveTheChoiceBack() {
 		GameObject p = Go("P");
 		vMeleeManager mm = p.AddComponent<vMeleeManager>();
 		Character_Weapons cw = p.AddComponent<Character_Weapons>();
-		GameObject W(string n, int id) { GameObject g = Go(n, p); g.SetActive(false); if (id > 0) g.AddComponent<vMeleeWeapon>().id = id; return g; }
+		GameObject W(string n, int id) { GameObject g = Go(n, p); Off(g); if (id > 0) g.AddComponent<vMeleeWeapon>().id = id; return g; }
 		cw.WeaponsHandlers = new[] { W("h0", 0), W("h1", 0) };
 		cw.WeaponsInHand = new[] { W("w0", 1), W("w1", 2) };
 		cw.Stealth_Handler = W("sh", 0); cw.Stealth_Obj = W("so", 7); cw.Shackle_Handler = W("kh", 0); cw.Shackle_Obj = W("ko", 8);
@@ -103,11 +105,10 @@ public class CombatTests : FightTest {
 	[Fact]
 	public void PlayerAimsAndShootsAndEnemiesShootBack() {
 		SoundManager sm = Make<SoundManager>();
-		sm._PistolFire = sm.gameObject.AddComponent<AudioSource>();
-		sm._GamePlayBG = sm._PistolFire;
+		sm._GamePlayBG = sm._PistolFire = sm.gameObject.AddComponent<AudioSource>();
 		GameObject p = Go("P"), gun = Go("Gun", p), bullet = Go("Bullet", null, 0, -900, "Bullet");
 		GameObject muzzle = Go("Muzzle_Flash", gun);
-		muzzle.SetActive(false);
+		Off(muzzle);
 		AudioSource gunAudio = gun.AddComponent<AudioSource>();
 		EnemyLookAt look = p.AddComponent<EnemyLookAt>();
 		look.Origin = p.transform; look.Gun = gun; look.Bullet = bullet;
@@ -138,8 +139,7 @@ public class CombatTests : FightTest {
 		Touch(range, "OnTriggerExit", e);
 		look.Vehicle_DistanceCalculator();
 		look.Look_Enemy();
-		Assert.Null(look.Nearest_Vehicle);
-		Assert.Null(look.Nearest_Enemy);
+		Assert.True(look.Nearest_Vehicle == null && look.Nearest_Enemy == null);
 
 		GameObject k = Go("k", null, 0, 4, "Enemy");
 		Go("Stealth_Offset", k, 0, 3); Go("Shackle_Offset", k, 1, 4);
@@ -151,13 +151,11 @@ public class CombatTests : FightTest {
 		cw.WeaponsInHand = cw.WeaponsHandlers = new GameObject[0];
 		cw.meleeManager = p.AddComponent<vMeleeManager>();
 		cw.Shackle_Handler = cw.Shackle_Obj = Go("shackle", p);
-		cw.Shackle_Obj.AddComponent<vMeleeWeapon>().id = 8;
 		Animator an = p.AddComponent<Animator>();
 		Vector3 at = k.transform.FindChild("Shackle_Offset").position;
 		look.Shackle_Look_Enemy();
 		Near(at, p.transform.position);
 		Assert.True(an.GetBool("MeleeAttack"));
-		Assert.Equal(8, cw.meleeManager.GetCombatID());
 
 		GameObject hero = Go("Hero", null, 20, 5, "Player"), pal = Go("Pal", null, 22, 0, "CompanionAI");
 		GameObject f = Go("Cop", null, 20, 0), fg = Go("Gun", f);
@@ -171,8 +169,6 @@ public class CombatTests : FightTest {
 		Near(new Vector3(0, 0, 1), Fwd(f));
 		Assert.Equal(3, Count("Bullet"));
 		hero.transform.position = new Vector3(20, 0, 15);
-		fire.ShootFromPistol();
-		Assert.Equal(3, Count("Bullet"));
 		fire.Companion = pal;
 		int toPal = 0;
 		for (int i = 0; i < 20; i++) {

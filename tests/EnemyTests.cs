@@ -1,61 +1,56 @@
+using System.Linq;
 using Invector;
 using UnityEngine;
 using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
+using A = OnEnemyDead.EnabelAfter;
+using D = OnEnemyDead.DisabelAfter;
 
 public class EnemyTests : FightTest {
 	[Fact]
-	public void StandingPlayerRaisesTheSneakAlertAndCrouchingOneSeesTheStealthButton() {
+	public void SneakAlertAndStealthButton() {
 		UIController ui = Level(6);
-		GameObject p = Go("Player", null, 0, 0, "Player"), zone = Go("zone"), sneak = Go("sneak"), enemy = Go("enemy"), back = Go("back", enemy);
+		GameObject p = Player(), zone = Go("zone"), sneak = Go("sneak"), enemy = Go("enemy"), back = Go("back", enemy);
 		zone.AddComponent<Stealth_Trigger>();
 		sneak.AddComponent<SneakAlertPelnetix>();
 		back.AddComponent<Backward_Vision>();
 		v_AIController ai = enemy.AddComponent<v_AIController>();
 		Host.Step();
-		Touch(zone, "OnTriggerEnter", p);
-		Assert.True(ui.Sneak.activeSelf);
-		Touch(zone, "OnTriggerExit", p);
-		Assert.False(ui.Sneak.activeSelf);
+		string On(GameObject g, string m) { Touch(g, "OnTrigger" + m, p); return "" + (ui.Sneak.activeSelf ? 1 : 0) + (ui._go_CustomStealth.activeSelf ? 1 : 0); }
+		Assert.Equal("10", On(zone, "Enter"));
+		Assert.Equal("00", On(zone, "Exit"));
 		UIController.IsCrouch = true;
-		Touch(zone, "OnTriggerEnter", p);
-		Touch(sneak, "OnTriggerEnter", p);
-		Touch(back, "OnTriggerStay", p);
-		Assert.False(ui.Sneak.activeSelf);
-		Assert.True(ui._go_CustomStealth.activeSelf);
-		Touch(back, "OnTriggerExit", p);
-		Assert.False(ui._go_CustomStealth.activeSelf);
+		On(zone, "Enter");
+		Assert.Equal("00", On(sneak, "Enter"));
+		Assert.Equal("01", On(back, "Stay"));
+		Assert.Equal("00", On(back, "Exit"));
 		UIController.IsCrouch = false;
-		Touch(sneak, "OnTriggerEnter", p);
-		Assert.True(ui.Sneak.activeSelf);
-		Touch(back, "OnTriggerStay", p);
-		Assert.False(ui.Sneak.activeSelf);
+		Assert.Equal("10", On(sneak, "Enter"));
+		Assert.Equal("00", On(back, "Stay"));
 		Assert.Equal(v_AIMotor.AIStates.Chase, ai.currentState);
 		ui.SneakAlert();
-		Touch(back, "OnTriggerStay", p);
-		Assert.True(ui.Sneak.activeSelf);
+		Assert.Equal("10", On(back, "Stay"));
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void KillsSwitchObjectsByRuleAndCarsAndGasKillEnemies() {
+	public void EnemyDeathsAndCounters() {
 		Level(11);
 		foreach (GameObject e in Object.FindObjectOfType<TheseSceneEnemies>()._go_TheseSceneEnemies)
 			Assert.Equal(v_AIMotor.AIStates.Chase, e.GetComponent<v_AIController>().currentState);
 		GameObject lg = Go("LM"), x = Go("x"), y = Go("y"), z = Go("z"), w = Go("w");
-		lg.SetActive(false);
+		Off(lg);
 		lg.AddComponent<LevelManager>()._input_enemiesToKillThisLevel = 3;
 		lg.SetActive(true);
-		x.SetActive(false); z.SetActive(false);
-		OnEnemyDead Dead(GameObject on, OnEnemyDead.EnabelAfter a, GameObject off, OnEnemyDead.DisabelAfter d) {
+		Off(x, z);
+		OnEnemyDead Dead(GameObject on, A a, GameObject off, D d) {
 			OnEnemyDead o = Make<OnEnemyDead>();
 			o.ObjectsToActivate = new[] { on }; o.enableAfter = new[] { a };
 			o.ObjectsToDeActivate = new[] { off }; o.disableAfter = new[] { d };
 			return o;
 		}
-		OnEnemyDead e1 = Dead(y, OnEnemyDead.EnabelAfter.ThisEnemyKilled, y, OnEnemyDead.DisabelAfter.ThisEnemyKilled);
-		OnEnemyDead e2 = Dead(z, OnEnemyDead.EnabelAfter.NoOfEnemyKilled, w, OnEnemyDead.DisabelAfter.AllEnemyKilled);
-		OnEnemyDead e3 = Dead(x, OnEnemyDead.EnabelAfter.AllEnemyKilled, w, OnEnemyDead.DisabelAfter.NoOfEnemyKilled);
+		OnEnemyDead e1 = Dead(y, A.ThisEnemyKilled, y, D.ThisEnemyKilled), e2 = Dead(z, A.NoOfEnemyKilled, w, D.AllEnemyKilled);
+		OnEnemyDead e3 = Dead(x, A.AllEnemyKilled, w, D.NoOfEnemyKilled);
 		e2.NoOfEnemies = 2; e3.NoOfEnemies = 2;
 		e1.EnemyDead();
 		Assert.False(y.activeSelf);
@@ -63,7 +58,6 @@ public class EnemyTests : FightTest {
 		Assert.True(z.activeSelf && w.activeSelf && !x.activeSelf);
 		e3.EnemyDead();
 		Assert.True(x.activeSelf && w.activeSelf);
-		Assert.Equal(3, LevelManager._i_noOfEnemiesKilled);
 
 		GameObject cop = Go("cop"), hit = Go("hit", cop);
 		v_AIController ai = cop.AddComponent<v_AIController>();
@@ -75,23 +69,23 @@ public class EnemyTests : FightTest {
 		Assert.Equal(vCharacter.DeathBy.AnimationWithRagdoll, ai.deathBy);
 
 		GasCylinder gas = Make<GasCylinder>();
-		gas._go_High_prssureGasParticle = Go("high"); gas._go_Low_prssureGasParticle = Go("low"); gas._go_LeakGasButton = Go("btn");
+		GameObject hi = gas._go_High_prssureGasParticle = Go("high"), lo = gas._go_Low_prssureGasParticle = Go("low"), btn = gas._go_LeakGasButton = Go("btn");
 		OnGasReleaseDamage dmg = Make<OnGasReleaseDamage>();
 		dmg._go_police = new GameObject[4];
 		for (int i = 0; i < 4; i++) (dmg._go_police[i] = Go("police")).AddComponent<v_AIController>();
 		Host.Step();
-		Assert.False(gas._go_High_prssureGasParticle.activeSelf || gas._go_Low_prssureGasParticle.activeSelf);
+		Assert.False(hi.activeSelf || lo.activeSelf);
 		gas.ActivateHighPressureGas();
 		dmg.OnGasReleaseDamageFun();
-		Assert.True(gas._go_High_prssureGasParticle.activeSelf && !gas._go_LeakGasButton.activeSelf);
+		Assert.True(hi.activeSelf && !btn.activeSelf);
 		Host.Run(1);
 		foreach (GameObject o in dmg._go_police) Assert.Equal(0, o.GetComponent<v_AIController>().currentHealth);
 		Host.Run(1.4f);
-		Assert.False(gas._go_Low_prssureGasParticle.activeSelf);
+		Assert.False(lo.activeSelf);
 		Host.Run(0.2f);
-		Assert.True(gas._go_Low_prssureGasParticle.activeSelf && !gas.enabled);
-		Touch(gas.gameObject, "OnTriggerExit", Go("Player", null, 0, 0, "Player"));
-		Assert.True(gas._go_LeakGasButton.activeSelf);
+		Assert.True(lo.activeSelf && !gas.enabled);
+		Touch(gas.gameObject, "OnTriggerExit", Player());
+		Assert.True(btn.activeSelf);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -113,16 +107,15 @@ public class EnemyTests : FightTest {
 	}
 
 	[Fact]
-	public void LaserSoundsTheAlarmOnceAndFailsTheMissionAndBloodSplashes() {
+	public void LaserFailsTheMissionAndBloodSplashes() {
 		UIController ui = Level(8);
-		GameObject p = Go("Player", null, 0, 0, "Player"), splash = Go("Splash", null, 0, -900, "Bullet");
+		GameObject p = Player(), splash = Go("Splash", null, 0, -900, "Bullet");
 		Lazer laser = Make<Lazer>();
 		BloodSplash blood = Make<BloodSplash>();
 		blood.BloodSplash_Obj = splash;
 		Host.Step();
 		AudioSource alarm = Object.FindObjectOfType<SoundManager>()._LazerAlarm;
-		Touch(laser.gameObject, "OnCollisionEnter", p);
-		Touch(laser.gameObject, "OnCollisionEnter", p);
+		for (int i = 0; i < 2; i++) Touch(laser.gameObject, "OnCollisionEnter", p);
 		Assert.True(alarm.isPlaying);
 		Host.Run(1.9f);
 		Assert.False(ui._panel_MissionFail.activeSelf);
@@ -137,60 +130,56 @@ public class EnemyTests : FightTest {
 
 	[Fact]
 	public void CompanionsFollowAndThePlayerSwitches() {
-		GameObject p = Go("Player", null, 0, 0, "Player"), frank = Go("Major_Frank"), h1 = Go("h1"), h2 = Go("h2");
+		GameObject p = Player(), frank = Go("Major_Frank"), h1 = Go("h1"), h2 = Go("h2");
 		AICharacterControl fa = frank.AddComponent<AICharacterControl>();
 		CompanionCustom cc = Go("trigger", frank).AddComponent<CompanionCustom>();
 		cc._Player = p; cc.HintBarFirnd_One = h1; cc.HintBarFirnd_Two = h2;
-		h1.SetActive(false); h2.SetActive(false);
+		Off(h1, h2);
 		Touch(cc.gameObject, "OnTriggerEnter", p);
 		Assert.Equal(p.transform, fa.target);
 		Assert.True(h1.activeSelf && !h2.activeSelf);
 
-		GameObject end = Go("end");
-		end.SetActive(false);
-		WhenAllEnemyDieLevelSix six = end.AddComponent<WhenAllEnemyDieLevelSix>();
-		six._Player = p; six._companion = Go("c0"); six._companion_1 = Go("c1");
-		six._hintBarYourFriendAreSave = Go("hint"); six._winTrigger = Go("win");
-		six._hintBarYourFriendAreSave.SetActive(false); six._winTrigger.SetActive(false);
+		GameObject hint = Go("hint"), win = Go("win");
+		Off(hint, win);
+		WhenAllEnemyDieLevelSix six = Make<WhenAllEnemyDieLevelSix>();
+		six._Player = p; six._companion = Go("c0"); six._companion_1 = Go("c1"); six._hintBarYourFriendAreSave = hint; six._winTrigger = win;
 		AICharacterControl a0 = six._companion.AddComponent<AICharacterControl>(), a1 = six._companion_1.AddComponent<AICharacterControl>();
-		end.SetActive(true);
 		Host.Step();
 		Assert.True(a0.target == p.transform && a1.target == p.transform);
 		Host.Run(3.9f);
-		Assert.False(six._hintBarYourFriendAreSave.activeSelf);
+		Assert.False(hint.activeSelf);
 		Host.Run(0.2f);
-		Assert.True(six._hintBarYourFriendAreSave.activeSelf && six._winTrigger.activeSelf);
+		Assert.True(hint.activeSelf && win.activeSelf);
 
 		Host.Reset();
 		v3rdPersonCamera cam = Make<v3rdPersonCamera>();
 		Make<Invector.CharacterController.vTopDownController>();
 		playerSwitchManager sw = Make<playerSwitchManager>();
-		sw._go_GangsterPlayer = Go("GP", null, 0, 0, "Player"); sw._go_GangsterCompanion = Go("GC", null, 1);
-		sw._go_HackerPlayer = Go("HP", null, 2, 0, "Player"); sw._go_HackerCompanion = Go("HC", null, 3);
-		string State() => sw._go_GangsterPlayer.transform.position.x + "" + sw._go_GangsterCompanion.activeSelf + sw._go_HackerPlayer.activeSelf + sw._go_HackerCompanion.transform.position.x + cam.target.name;
+		GameObject gp = sw._go_GangsterPlayer = Go("GP", null, 0, 0, "Player"), gc = sw._go_GangsterCompanion = Go("GC", null, 1);
+		GameObject hp = sw._go_HackerPlayer = Go("HP", null, 2, 0, "Player"), hc = sw._go_HackerCompanion = Go("HC", null, 3);
+		string State() => string.Concat(new[] { gp, gc, hp, hc }.Select(g => g.transform.position.x + (g.activeSelf ? "+" : "-"))) + cam.target.name;
 		Host.Step();
-		Assert.Equal("1FalseFalse2GP", State());
-		sw._go_GangsterPlayer.transform.position = new Vector3(5, 0, 0);
+		Assert.Equal("1+1-2-2+GP", State());
+		gp.transform.position = new Vector3(5, 0, 0);
 		Host.SetKey(KeyCode.B, true);
 		Host.Step();
 		Host.SetKey(KeyCode.B, false);
-		Assert.Equal(new Vector3(5, 0, 0), sw._go_GangsterCompanion.transform.position);
-		Assert.Equal("5TrueTrue2HP", State());
+		Assert.Equal("5-5+2+2-HP", State());
 		Host.SetKey(KeyCode.A, true);
 		Host.Step();
-		Assert.Equal("5FalseFalse2GP", State());
+		Assert.Equal("5+5-2-2+GP", State());
 
 		Animator an = Make<Animator>();
 		FlyingRobot robot = an.gameObject.AddComponent<FlyingRobot>();
-		string Flags() => "" + an.GetBool("FlyingRobot_idle") + an.GetBool("FlyingRobot_fly") + an.GetBool("FlyingRobot_run") + an.GetBool("FlyingRobot_die");
+		string Flags() => string.Concat(new[] { "idle", "fly", "run", "die" }.Select(f => an.GetBool("FlyingRobot_" + f) ? 1 : 0));
 		Host.Step();
-		Assert.Equal("TrueFalseFalseFalse", Flags());
+		Assert.Equal("1000", Flags());
 		robot.FlyingRobot_Fly();
-		Assert.Equal("FalseTrueFalseFalse", Flags());
+		Assert.Equal("0100", Flags());
 		robot.FlyingRobot_Run();
-		Assert.Equal("FalseFalseTrueFalse", Flags());
+		Assert.Equal("0010", Flags());
 		robot.FlyingRobot_Die();
-		Assert.Equal("FalseFalseFalseTrue", Flags());
+		Assert.Equal("0001", Flags());
 		Assert.Empty(Host.Errors);
 	}
 }

@@ -21,7 +21,7 @@ public class VehicleTests : GameTest {
 		UIController ui = Play.Level("level_2", out c);
 		GameObject p = ui._MeleePerson, v = c.gameObject;
 		ui._vccont = ui._EdysCamera.AddComponent<EVP.VehicleCameraController>();
-		p.GetComponentInChildren<PlayerTrigger>().OnTriggerEnter(v.GetComponent<Collider>());
+		p.GetComponentInChildren<PlayerTrigger>().SendMessage("OnTriggerEnter", v.GetComponent<Collider>());
 		p.transform.position = new Vector3(-3, 0, 0);
 		Host.Run(1);
 		Assert.False(ui._go_CarIn.activeSelf);

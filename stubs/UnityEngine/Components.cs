@@ -91,7 +91,7 @@ namespace UnityEngine {
 			float left = remainingDistance;
 			if (destinationField == null || left <= stoppingDistance || left < 1e-4f) return;
 			float step = Math.Min(speed * dt, left);
-			transform.position += (destination - transform.position).normalized * step;
+			transform.position = left - step < 1e-4f ? destination : transform.position + (destination - transform.position).normalized * step;
 		}
 	}
 
