@@ -94,7 +94,7 @@ public static class Scenes {
 	static Component Make(Type type, string name, bool fill) {
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
-		Component c = go.AddComponent(type);
+		Component c = Add(go, type);
 		made.Add(go);
 		Roots.Add(go);
 		if (fill) Fill(c);
@@ -112,7 +112,7 @@ public static class Scenes {
 				if (f.GetValue(c) != null || ft.Assembly != typeof(GameObject).Assembly || !typeof(UnityEngine.Object).IsAssignableFrom(ft)) continue;
 				if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) {
 					GameObject go = Child(f.Name, c.transform);
-					f.SetValue(c, ft == typeof(GameObject) ? go : ft == typeof(Transform) ? go.transform : go.AddComponent(ft));
+					f.SetValue(c, ft == typeof(GameObject) ? go : ft == typeof(Transform) ? go.transform : Add(go, ft));
 				} else {
 					UnityEngine.Object o = (UnityEngine.Object)Activator.CreateInstance(ft);
 					o.name = f.Name;
@@ -126,7 +126,7 @@ public static class Scenes {
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
 		go.transform.parent = parent;
-		foreach (Type t in components) go.AddComponent(t);
+		foreach (Type t in components) Add(go, t);
 		string n = name.ToLowerInvariant();
 		bool hidden = false;
 		foreach (string h in new[] { "hintbar", "cutscene", "imgbg", "wintrigger", "bijli", "_txt_timmer", "_img_timer", "sneak",
@@ -134,6 +134,11 @@ public static class Scenes {
 			hidden |= n.Contains(h);
 		go.SetActive(!hidden);
 		return go;
+	}
+
+	/// <summary>AddComponent&lt;T&gt; for a type known only when the scene is built.</summary>
+	public static Component Add(GameObject go, Type type) {
+		return (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 	}
 
 	static GameObject[] Many(Transform parent, string name, int count, params Type[] components) {

@@ -17,7 +17,7 @@ public class LevelTests : GameTest {
 
 	/// <summary>A script on a new object whose empty GameObject fields get fresh children (hints and cut scenes hidden).</summary>
 	internal static Component Add(System.Type t) {
-		Component c = new GameObject(t.Name).AddComponent(t);
+		Component c = Scenes.Add(new GameObject(t.Name), t);
 		foreach (var f in t.GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(c) == null)) {
 			GameObject g = new GameObject(f.Name);
 			g.transform.parent = c.transform;
@@ -56,7 +56,7 @@ public class LevelTests : GameTest {
 		Host.Step();
 		Assert.Equal(2, rb.velocity.x, 3);
 		Assert.Equal(1, rb.velocity.z, 3);
-		Host.SetAcceleration(Vector3.zero);
+		Host.SetAcceleration(new Vector3(0, 0, 0));
 		Host.SetKey(KeyCode.LeftArrow, true);
 		Host.SetKey(KeyCode.UpArrow, true);
 		Host.Step();

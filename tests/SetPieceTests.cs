@@ -18,7 +18,7 @@ public class SetPieceTests : GameTest {
 	public void BriefcaseAtTheFenceLeadsToTheBlast() {
 		BriefcaseDectector b = Make<BriefcaseDectector>();
 		GameObject[] o = new GameObject[6];
-		for (int i = 0; i < 6; i++) { o[i] = new GameObject(); o[i].SetActive(false); }
+		for (int i = 0; i < 6; i++) { o[i] = new GameObject("go"); o[i].SetActive(false); }
 		b._hintBar_BlastTheBombHint = o[0]; b._go_BlastButton = o[1]; b._go_Explosions = o[2];
 		b._go_direction = o[3]; b._go_fireButton = o[4]; b._go_briefCase = o[5];
 		Rigidbody fence = Make<Rigidbody>();
@@ -55,9 +55,9 @@ public class SetPieceTests : GameTest {
 		VehicleCustomController c;
 		UIController ui = Play.Level("level_9", out c);
 		TransportTruck t = Make<TransportTruck>();
-		t._cutScene = new GameObject();
+		t._cutScene = new GameObject("go");
 		t._cutScene.SetActive(false);
-		t.parentOb = new GameObject();
+		t.parentOb = new GameObject("go");
 		t.childOb = c.gameObject;
 		c.transform.localScale = new Vector3(2, 2, 2);
 		c.GetComponent<Rigidbody>().isKinematic = false;
@@ -77,10 +77,10 @@ public class SetPieceTests : GameTest {
 	public void LockPickOpensAfterTheFadeAndShowsMovesLeft() {
 		UIController ui = Play.Level("level_8", out _);
 		LHToolkit.LHContainer h = Make<LHToolkit.LHContainer>();
-		h.puzzle = new GameObject();
+		h.puzzle = new GameObject("go");
 		h.puzzle.SetActive(false);
 		LocPicActivation l = Make<LocPicActivation>();
-		GameObject hint = l._go_hintBarLOcPic = new GameObject();
+		GameObject hint = l._go_hintBarLOcPic = new GameObject("go");
 		l._t_movesLefts = Make<UnityEngine.UI.Text>();
 		Host.Step();
 		Assert.False(hint.activeSelf);

@@ -5,7 +5,7 @@ using Xunit;
 
 public class TriggerAndEffectTests : GameTest {
 	static GameObject Off() {
-		GameObject g = new GameObject();
+		GameObject g = new GameObject("go");
 		g.SetActive(false);
 		return g;
 	}
@@ -35,7 +35,7 @@ public class TriggerAndEffectTests : GameTest {
 	public void LocalTriggerRunsItsNamedExtraLosesAfterItsDelayAndIsRemoved() {
 		UIController ui = Play.Level("level_3", out _);
 		lv_1_jungle j = Make<lv_1_jungle>();
-		foreach (var f in typeof(lv_1_jungle).GetFields()) if (f.FieldType == typeof(GameObject)) f.SetValue(j, new GameObject());
+		foreach (var f in typeof(lv_1_jungle).GetFields()) if (f.FieldType == typeof(GameObject)) f.SetValue(j, new GameObject("go"));
 		Animator gate = j._wearHouseGate.AddComponent<Animator>();
 		TriggerSysForLocalObjects t = Make<TriggerSysForLocalObjects>("wearHouseGate"), d = Make<TriggerSysForLocalObjects>();
 		t.ObjectsToActivate = new[] { Off() };
@@ -90,7 +90,7 @@ public class TriggerAndEffectTests : GameTest {
 	public void DestroyedLearningObjectSwitchesItsListsThenHealsOrDamages() {
 		vThirdPersonMotor m = Make<vThirdPersonMotor>();
 		m.gameObject.AddComponent<CustomMeleePlayer>();
-		GameObject on = new GameObject(), off = new GameObject();
+		GameObject on = new GameObject("go"), off = new GameObject("go");
 		on.SetActive(false);
 		LearningDestroyFunctionality a = Make<LearningDestroyFunctionality>(), b = Make<LearningDestroyFunctionality>();
 		a.ObjectsToActivate = new[] { on }; a.ObjectsToDeactivate = new[] { off };
@@ -112,7 +112,7 @@ public class TriggerAndEffectTests : GameTest {
 
 	[Fact]
 	public void AutoObjectSwitchesItsTargetAfterItsTimeEachTimeItIsEnabled() {
-		GameObject t = new GameObject(), g = new GameObject();
+		GameObject t = new GameObject("go"), g = new GameObject("go");
 		g.SetActive(false);
 		AutoObject a = g.AddComponent<AutoObject>();
 		a.Time = 1; a.Object = t; a.Deactivate_This = true;
@@ -173,7 +173,7 @@ public class TriggerAndEffectTests : GameTest {
 		CFX_AutoRotate r = Make<CFX_AutoRotate>();
 		r.rotation = new Vector3(0, 90, 0);
 		CFX_Demo_RotateCamera c = Make<CFX_Demo_RotateCamera>();
-		c.rotationCenter = new GameObject().transform;
+		c.rotationCenter = new GameObject("go").transform;
 		c.rotationCenter.position = new Vector3(1, 0, 0);
 		c.transform.position = new Vector3(1, 0, 10);
 		Host.Run(1);

@@ -10,7 +10,7 @@ public class VehicleTests : GameTest {
 		g.SetActive(false);
 		CarAI c = g.AddComponent<CarAI>();
 		c._Car = g.transform;
-		c.waypoint = new[] { waypoint, new GameObject().transform };
+		c.waypoint = new[] { waypoint, new GameObject("go").transform };
 		g.SetActive(true);
 		return c;
 	}
@@ -25,7 +25,7 @@ public class VehicleTests : GameTest {
 		p.transform.position = new Vector3(-3, 0, 0);
 		Host.Run(1);
 		Assert.False(ui._go_CarIn.activeSelf);
-		p.transform.position = Vector3.zero;
+		p.transform.position = new Vector3(0, 0, 0);
 		Host.Run(1);
 		Assert.True(ui._go_CarIn.activeSelf);
 		ui.GetInCar();
@@ -75,7 +75,7 @@ public class VehicleTests : GameTest {
 		VehicleCustomController c;
 		UIController ui = Play.Level("level_2", out c);
 		PetrollingPolice p = Make<PetrollingPolice>();
-		GameObject hint = p._hintBarUnderCustody = new GameObject();
+		GameObject hint = p._hintBarUnderCustody = new GameObject("go");
 		hint.SetActive(false);
 		Host.Step();
 		p.SendMessage("OnTriggerEnter", Play.Tagged("Player"));
@@ -91,10 +91,10 @@ public class VehicleTests : GameTest {
 
 	[Fact]
 	public void CarDrivesTowardItsWaypointMovesOnAtTriggersAndStops() {
-		Transform w = new GameObject().transform;
+		Transform w = new GameObject("go").transform;
 		w.position = new Vector3(100, 0, 0);
 		CarAI c = Car("Car", w);
-		c.Wheel_Front_Left = new GameObject();
+		c.Wheel_Front_Left = new GameObject("go");
 		Host.Run(0.6f);
 		Assert.True(c.transform.position.z > 0.5f && c.transform.TransformDirection(Vector3.forward).x > 0.3f);
 		Assert.Equal(60, c.Wheel_Front_Left.transform.localEulerAngles.x, 1);
@@ -116,7 +116,7 @@ public class VehicleTests : GameTest {
 
 	[Fact]
 	public void TruckTakesItsSpeedFromItsMovement() {
-		CarAI c = Car("Truck", new GameObject().transform);
+		CarAI c = Car("Truck", new GameObject("go").transform);
 		c.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 3);
 		Host.Run(0.2f);
 		Vector3 p = c.transform.position;
@@ -131,7 +131,7 @@ public class VehicleTests : GameTest {
 	public void CarColorsPaintEachCarBody() {
 		Renderer[] bodies = new Renderer[2];
 		for (int i = 0; i < 2; i++) {
-			GameObject car = new GameObject();
+			GameObject car = new GameObject("go");
 			car.tag = "Cars";
 			bodies[i] = new GameObject("Body_2").AddComponent<Renderer>();
 			bodies[i].transform.parent = car.transform;
@@ -139,7 +139,7 @@ public class VehicleTests : GameTest {
 		Make<CarColors>();
 		Host.Step();
 		Color a = bodies[0].material.color, b = bodies[1].material.color;
-		Assert.True(a.r + a.g + a.b > 0 && a.ToString() != b.ToString());
+		Assert.True(a.r + a.g + a.b > 0 && a.r != b.r);
 	}
 
 	[Fact]
@@ -154,7 +154,7 @@ public class VehicleTests : GameTest {
 	[Fact]
 	public void StationRoofHidesWhilePlayerOrVehicleIsInside() {
 		stationRoofManager s = Make<stationRoofManager>();
-		GameObject roof = s._go_roofTop = new GameObject();
+		GameObject roof = s._go_roofTop = new GameObject("go");
 		s.SendMessage("OnTriggerStay", Play.Tagged("Enemy"));
 		Assert.True(roof.activeSelf);
 		s.SendMessage("OnTriggerStay", Play.Tagged("Vehicle"));
@@ -180,10 +180,10 @@ static class Play {
 		GameObject player = ui._MeleePerson, v = new GameObject("Jeep");
 		player.tag = "Player";
 		EnemyLookAt look = player.AddComponent<EnemyLookAt>();
-		look.Gun = new GameObject();
+		look.Gun = new GameObject("go");
 		look.Origin = player.transform;
 		new GameObject("Muzzle_Flash").transform.parent = look.Gun.transform;
-		new GameObject().AddComponent<PlayerTrigger>().transform.parent = player.transform;
+		new GameObject("go").AddComponent<PlayerTrigger>().transform.parent = player.transform;
 		v.tag = "Vehicle";
 		v.SetActive(false);
 		v.transform.position = new Vector3(3, 0, 0);
@@ -194,7 +194,7 @@ static class Play {
 		v.AddComponent<BoxCollider>();
 		c = v.AddComponent<VehicleCustomController>();
 		c._f_CarAndPlayerDistance = 5;
-		c._go_CoM = new GameObject().transform;
+		c._go_CoM = new GameObject("go").transform;
 		v.SetActive(true);
 		Host.Step();
 		ui.OpenGamePlay();

@@ -35,7 +35,7 @@ namespace UnityEngine {
 
 	/// <summary>Kept in a plain file beside the program, so the values survive a restart.</summary>
 	public static class PlayerPrefs {
-		public static string FilePath = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
+		internal static string FilePath = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 		static Dictionary<string, string> values;
 
 		static Dictionary<string, string> Values {
@@ -111,12 +111,9 @@ namespace UnityEngine {
 		public bool isDone { get; internal set; }
 	}
 
-	public class PropertyAttribute : Attribute {
+	public class HeaderAttribute : Attribute {
 		public int order { get; set; }
-	}
-	public class HeaderAttribute : PropertyAttribute {
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 	public class HideInInspectorAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -42,7 +42,6 @@ namespace UnityEngine {
 
 		public static Object Instantiate(Object original) { return Host.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original, null, null); }
 	}
 
 	public class GameObject : Object {
@@ -52,7 +51,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			_transform = new Transform();
@@ -74,7 +72,7 @@ namespace UnityEngine {
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type) {
+		internal Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type, true);
 			Attach(c);
 			if (activeInHierarchy && c is MonoBehaviour) Host.Wake((MonoBehaviour)c);
