@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class BatteryTests : SceneTest {
+public class BatteryTests : GameTest {
 	static float Saved { get { return PlayerPrefs.GetFloat(Charging.chrsdda); } }
 
 	UIController Play(string level) {

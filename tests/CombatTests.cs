@@ -5,7 +5,6 @@ using Xunit;
 
 /// <summary>Helpers of the combat, enemy and animal tests.</summary>
 public abstract class FightTest : GameTest {
-	protected FightTest() { UIController.IsCrouch = false; }
 	protected static GameObject Go(string n, GameObject parent = null, float x = 0, float z = 0, string tag = "Untagged") {
 		GameObject g = new GameObject(n) { tag = tag };
 		if (parent) g.transform.parent = parent.transform;
@@ -15,13 +14,6 @@ public abstract class FightTest : GameTest {
 	/// <summary>Delivers a contact as the engine does.</summary>
 	protected static void Touch(GameObject g, string msg, GameObject other) {
 		g.SendMessage(msg, msg.Contains("Collision") ? (object)new Collision { gameObject = other } : other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
-	}
-	protected static UIController Level(int n) {
-		Scenes.Build("level_" + n);
-		Host.Step();
-		UIController ui = Object.FindObjectOfType<UIController>();
-		ui.OpenGamePlay();
-		return ui;
 	}
 	protected static void Off(params GameObject[] gs) { foreach (GameObject g in gs) g.SetActive(false); }
 	protected static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }

@@ -133,7 +133,6 @@ public class HintAndCutSceneTests : GameTest {
 		lv_8_trigger tr = t.AddComponent<lv_8_trigger>();
 		OnEnemyDead e = t.AddComponent<OnEnemyDead>();
 		e.ObjectsToActivate = e.ObjectsToDeActivate = new GameObject[0];
-		LevelManager._i_noOfEnemiesKilled = 0;
 		tr.SendMessage("OnTriggerEnter", Make<BoxCollider>());
 		Assert.True(m.enabled);
 		Collider p = Make<BoxCollider>();

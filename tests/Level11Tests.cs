@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class Level11Tests : SceneTest {
+public class Level11Tests : GameTest {
 	[Fact]
 	public void Level11ObjectivePlaysPausesCompletesAndRestartsLevel10() {
 		Level_11_CanvasManager c = Load<Level_11_CanvasManager>("level_11");
@@ -61,7 +61,6 @@ public class Level11Tests : SceneTest {
 
 /// <summary>The cut scenes' loaders, on their own (the host builds no cut scene).</summary>
 public class SceneLoaderTests : GameTest {
-	static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
 	static T Loader<T>(string name) where T : MonoBehaviour {
 		T c = Make<T>(name);

@@ -2,7 +2,7 @@ using Invector;
 using UnityEngine;
 using Xunit;
 
-public class LevelHudTests : SceneTest {
+public class LevelHudTests : GameTest {
 	[Fact]
 	public void LevelStartsOnItsObjectiveThenPlaysPausesResumesAndRestarts() {
 		UIController ui = Load<UIController>("level_3");
@@ -73,7 +73,6 @@ public class LevelHudTests : SceneTest {
 	[Fact]
 	public void HudSwitchesMoveTheMapToggleStatesAndRestoreTheControls() {
 		UIController ui = Load<UIController>("level_4");
-		UIController.IsCrouch = UIController.IsRunning = false;
 		ui.OpenGamePlay();
 		ui.ChangeMiniMapPosition();
 		Assert.Equal(2000, ui._panel_MiniMap.transform.position.y);

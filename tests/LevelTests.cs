@@ -4,17 +4,6 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 public class LevelTests : GameTest {
-	/// <summary>Loads level_N as the host builds it and presses OpenGamePlay.</summary>
-	internal static UIController Level(int n, bool play = true) {
-		SceneManager.sceneLoaded += (s, m) => Scenes.Build(s.name);
-		SceneManager.LoadScene("level_" + n);
-		Host.Step();
-		Host.Step();
-		UIController ui = Object.FindObjectOfType<UIController>();
-		if (play) ui.OpenGamePlay();
-		return ui;
-	}
-
 	/// <summary>A script on a new object whose empty GameObject fields get fresh children (hints and cut scenes hidden).</summary>
 	internal static Component Add(System.Type t) {
 		Component c = Scenes.Add(new GameObject(t.Name), t);

@@ -4,24 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Loads scenes as the host builds them.</summary>
-public abstract class SceneTest : GameTest {
-	protected SceneTest() { SceneManager.sceneLoaded += (s, m) => Scenes.Build(s.name); }
-
-	/// <summary>Loads the scene and runs its Start; the scene's script of type T.</summary>
-	protected static T Load<T>(string scene) where T : Object {
-		SceneManager.LoadScene(scene);
-		Host.Step();
-		Host.Step();
-		return Object.FindObjectOfType<T>();
-	}
-	protected static string Scene { get { return SceneManager.GetActiveScene().name; } }
-	protected bool Logged(string s) { return Log.ToString().Contains(s); }
-	protected static bool[] Unlocked(GameObject[] buttons) { return buttons.Select(b => b.GetComponent<Button>().interactable).ToArray(); }
-	protected static bool[] FirstOf10(int n) { return Enumerable.Range(0, 10).Select(i => i < n).ToArray(); }
-}
-
-public class MenuTests : SceneTest {
+public class MenuTests : GameTest {
 	[Fact]
 	public void MenuFromTheSplashShowsLoadingThenMenuAndOpensALevelWithProgress() {
 		playerUtilityStore.SetUnlockedLevelNo(3);

@@ -5,9 +5,7 @@ using Xunit;
 public class SplashTests : GameTest {
 	[Fact]
 	public void SplashAsksForItsAdsAndOpensTheMenuAfterItsDelay() {
-		SceneManager.sceneLoaded += (scene, mode) => Scenes.Build(scene.name);
-		SceneManager.LoadScene("Splash");
-		Host.Step();
+		Open("Splash");
 		Host.Step();
 		Assert.True(SplashScreenManager._b_commingFromSplash);
 		Assert.Contains("ConsoliAds: interstitial 0", Log.ToString());

@@ -175,7 +175,7 @@ static class Play {
 	}
 	/// <summary>A level with its player (ui._MeleePerson, tagged Player, EnemyLookAt and trigger) and a jeep 3 m away.</summary>
 	public static UIController Level(string scene, out VehicleCustomController c) {
-		Scenes.Build(scene);
+		GameTest.Open(scene);
 		UIController ui = Object.FindObjectOfType<UIController>();
 		GameObject player = ui._MeleePerson, v = new GameObject("Jeep");
 		player.tag = "Player";
