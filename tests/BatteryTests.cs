@@ -4,15 +4,9 @@ using Xunit;
 public class BatteryTests : GameTest {
 	static float Saved { get { return PlayerPrefs.GetFloat(Charging.chrsdda); } }
 
-	UIController Play(string level) {
-		UIController ui = Load<UIController>(level);
-		ui.OpenGamePlay();
-		return ui;
-	}
-
 	[Fact]
 	public void BatteryDrainsOffersTheVideoOnceWhenLowAndFailsTheMissionAtZero() {
-		UIController ui = Play("level_2");
+		UIController ui = Level(2);
 		Assert.Equal(100, Saved);
 		Host.Run(1);
 		Assert.True(Saved == 99 && ui._t_battryFull.enabled);
@@ -20,7 +14,7 @@ public class BatteryTests : GameTest {
 		Host.Run(2);
 		Assert.False(ui._t_battryFull.enabled || ui._t_batteryLow.enabled || ui._panel_watchVideo.activeSelf);
 		PlayerPrefs.SetFloat(Charging.chrsdda, 20);
-		ui = Play("level_2");
+		ui = Level(2);
 		Host.Run(15);
 		Assert.True(Saved == 15 && ui._t_batteryLow.enabled && ui._panel_watchVideo.activeSelf);
 		ui.WatchVideoSkip();
@@ -36,7 +30,7 @@ public class BatteryTests : GameTest {
 	[Fact]
 	public void WatchedVideoKeyAndChargerRefillTheBattery() {
 		PlayerPrefs.SetFloat(Charging.chrsdda, 40);
-		UIController ui = Play("level_5");
+		UIController ui = Level(5);
 		Host.Run(1);
 		Assert.Equal(39, Saved);
 		Host.Run(24);
