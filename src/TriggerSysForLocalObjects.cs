@@ -62,11 +62,11 @@ public class TriggerSysForLocalObjects : MonoBehaviour
             // When both flags are set, only the win is scheduled.
             if (WinTrigger)
             {
-                Invoke("MissionComplete", _f_DelayMissionCojmplete);
+                _uiController.Invoke("MissionComplete", _f_DelayMissionCojmplete);
             }
             else if (LoseTrigger)
             {
-                Invoke("MissuinFail", _f_DelayMissionCojmplete);
+                _uiController.Invoke("MissionFail", _f_DelayMissionCojmplete);
             }
             if (ToDestroy)
             {

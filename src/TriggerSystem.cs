@@ -49,12 +49,11 @@ public class TriggerSystem : UnityEngine.MonoBehaviour {
             ObjectActivatorDeactivator();
             // WinTrigger takes priority; when both flags are set, the loss is never scheduled.
             if (WinTrigger) {
-                base.Invoke("MissionComplete", _f_DelayMissionCojmplete);
+                _uiController.Invoke("FadeMissionComplete", _f_DelayMissionCojmplete);
             } else if (LoseTrigger) {
-                base.Invoke("MissuinFail", _f_DelayMissionCojmplete);
+                _uiController.Invoke("MissionFail", _f_DelayMissionCojmplete);
             }
-            // Destroying this object also cancels the pending Invoke, so ToDestroy combined with a
-            // win or loss trigger never reports it.
+            // Scheduled on the UIController, so the outcome still comes when ToDestroy removes this object.
             if (ToDestroy) {
                 UnityEngine.Object.Destroy(base.gameObject);
             }

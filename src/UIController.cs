@@ -741,7 +741,7 @@ public class UIController : MonoBehaviour
         // unlocking next level
         if (playerUtilityStore.GetUnlockedLevelNo() <= _LevelManager._i_LevelNo  )
         {
-            if (_LevelManager._i_LevelNo != 10)
+            if (_LevelManager._i_LevelNo < 10)
             {
                 playerUtilityStore.SetUnlockedLevelNo(_LevelManager._i_LevelNo + 1);
             }

@@ -65,7 +65,7 @@ public class LevelHudTests : GameTest {
 		Load<UIController>("level_10").MissionComplete();
 		Assert.Equal(7, playerUtilityStore.GetUnlockedLevelNo());
 		playerUtilityStore.SetUnlockedLevelNo(10);
-		Load<UIController>("level_10").MissionComplete();
+		Load<UIController>("level_11").MissionComplete();
 		Assert.Equal(10, playerUtilityStore.GetUnlockedLevelNo());
 		Assert.Empty(Host.Errors);
 	}

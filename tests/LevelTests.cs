@@ -122,6 +122,12 @@ public class LevelTests : GameTest {
 			Assert.True(hint.activeSelf, "level " + n);
 			Assert.Empty(Host.Errors);
 		}
+		Lv_1_cs guard = Add<Lv_1_cs>();
+		guard._hintBar_0.SetActive(false);
+		Host.Run(0.9f);
+		Assert.False(guard._hintBar_0.activeSelf);
+		Host.Run(0.2f);
+		Assert.True(guard._hintBar_0.activeSelf);
 	}
 
 	[Fact]

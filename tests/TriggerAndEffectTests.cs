@@ -17,13 +17,14 @@ public class TriggerAndEffectTests : GameTest {
 		t.ObjectsToActivate = new[] { Off() };
 		t.ObjectsToDeactivate = new GameObject[0];
 		t.Tag = "Player";
-		t.WinTrigger = t.LoseTrigger = true;
+		t.WinTrigger = t.LoseTrigger = t.ToDestroy = true;
 		t._f_DelayMissionCojmplete = 1;
 		Host.Step();
 		t.SendMessage("OnTriggerEnter", Play.Tagged("Enemy"));
 		Assert.False(t.ObjectsToActivate[0].activeSelf);
 		t.SendMessage("OnTriggerEnter", ui._MeleePerson.AddComponent<BoxCollider>());
-		Assert.True(t.ObjectsToActivate[0].activeSelf);
+		Host.Step();
+		Assert.True(t.ObjectsToActivate[0].activeSelf && t == null);
 		Host.Run(2.9f);
 		Assert.False(ui._panel_MissionComplete.activeSelf);
 		Host.Run(0.2f);
@@ -41,14 +42,14 @@ public class TriggerAndEffectTests : GameTest {
 		t.ObjectsToActivate = new[] { Off() };
 		d.ObjectsToActivate = t.ObjectsToDeactivate = d.ObjectsToDeactivate = new GameObject[0];
 		t.Tag = d.Tag = "Player";
-		t.LoseTrigger = d.ToDestroy = true;
+		t.LoseTrigger = t.ToDestroy = d.ToDestroy = true;
 		t._f_DelayMissionCojmplete = 1;
 		Host.Step();
 		t.SendMessage("OnTriggerEnter", Play.Tagged("Player"));
 		d.SendMessage("OnTriggerEnter", Play.Tagged("Player"));
 		Assert.True(gate.GetBool("openWearHouseGatw") && t.ObjectsToActivate[0].activeSelf);
 		Host.Run(0.9f);
-		Assert.False(d || ui._panel_MissionFail.activeSelf);
+		Assert.False(t || d || ui._panel_MissionFail.activeSelf);
 		Host.Run(0.2f);
 		Assert.True(ui._panel_MissionFail.activeSelf);
 		Assert.Empty(Host.Errors);
@@ -147,7 +148,8 @@ public class TriggerAndEffectTests : GameTest {
 			Host.Run(1);
 			Assert.Equal(alpha, r.GetAlpha(), 3);
 		}
-		Assert.Equal(Color.black.ToString(), f.GetComponent<Image>().color.ToString());
+		Color c = f.GetComponent<Image>().color;
+		Assert.True(c.r + c.g + c.b == 0 && c.a == 1);
 		f.Fade_Func(null, null);
 		Host.Run(1);
 		f.AlphaOnWin();
