@@ -4,6 +4,7 @@ using UnityEngine;
 
 public class ConsoliAds {
 	static ConsoliAds instance;
+	ConsoliAds() { }
 	public static ConsoliAds Instance { get { return instance ?? (instance = new ConsoliAds()); } }
 	public void ShowInterstitial(int sceneIndex) { Debug.Log("ConsoliAds: interstitial " + sceneIndex); }
 	public void ShowBanner(int sceneIndex) { Debug.Log("ConsoliAds: banner " + sceneIndex); }

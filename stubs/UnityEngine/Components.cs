@@ -32,7 +32,8 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		/// <summary>The nearest enabled collider on an active object that the ray meets within maxDistance.</summary>
+		/// <summary>The nearest enabled collider on an active object that the ray meets within maxDistance
+		/// (its box oriented with its transform); a collider the ray starts inside is not met.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
@@ -40,11 +41,12 @@ namespace UnityEngine {
 			foreach (GameObject go in Host.objects.Where(g => !g.destroyed && g.activeInHierarchy).ToList())
 				foreach (Collider c in go.GetComponents<Collider>()) {
 					if (!c.enabled) continue;
-					Vector3 s = c.Size, scale = go.transform.localScale;
-					Vector3 centre = go.transform.position + go.transform.rotation * c.Center;
+					Vector3 s = c.Size, scale = go.transform.lossyScale, at = c.Center;
+					Quaternion rotation = go.transform.rotation, inverse = rotation.Inverse();
+					Vector3 centre = go.transform.position + rotation * new Vector3(at.x * scale.x, at.y * scale.y, at.z * scale.z);
 					Vector3 half = new Vector3(Math.Abs(s.x * scale.x) / 2, Math.Abs(s.y * scale.y) / 2, Math.Abs(s.z * scale.z) / 2);
 					float t;
-					if (Hit(origin - centre, d, half, out t) && t <= maxDistance && t < best) {
+					if (Hit(inverse * (origin - centre), inverse * d, half, out t) && t <= maxDistance && t < best) {
 						best = t;
 						hitInfo.collider = c;
 						hitInfo.point = origin + d * t;
@@ -65,7 +67,7 @@ namespace UnityEngine {
 				if (near > far) return false;
 			}
 			t = near;
-			return true;
+			return near > 0;
 		}
 	}
 
@@ -75,7 +77,7 @@ namespace UnityEngine {
 		public void AddForce(float x, float y, float z) { AddForce(x, y, z, ForceMode.Force); }
 		/// <summary>Mass 1: Force adds force x frame time to the velocity, VelocityChange adds it as is.</summary>
 		public void AddForce(float x, float y, float z, ForceMode mode) {
-			float k = mode == ForceMode.Force ? Time.deltaTime : 1;
+			float k = mode == ForceMode.Force ? Host.FrameTime : 1;
 			velocity += new Vector3(x, y, z) * k;
 		}
 	}
@@ -123,7 +125,7 @@ namespace UnityEngine {
 	}
 
 	public class ParticleSystem : Component {
-		public float duration = 5;
+		internal float duration = 5;
 		public bool enableEmission = true;
 		double stopsAt = double.MinValue;
 		bool awoken;

@@ -46,7 +46,7 @@ namespace UnityEngine {
 			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear();
 			destroyQueue.Clear(); delayedDestroys.Clear(); loads.Clear(); keys.Clear(); Errors.Clear();
 			pendingScene = null; acceleration = Vector3.zero; now = 0; frame = 0; QuitRequested = false;
-			Time.timeScale = 1; Time.deltaTime = 0;
+			Time.timeScale = 1; Time.deltaTime = 0; Cursor.visible = true;
 			SceneManagement.SceneManager.Reset();
 		}
 
@@ -133,8 +133,8 @@ namespace UnityEngine {
 		}
 
 		internal static void Wake(MonoBehaviour b) {
-			b.awoken = true;
 			Call(b, "Awake", null);
+			b.awoken = true;
 			if (b.enabledField && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable", null);
 		}
 
@@ -269,10 +269,11 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		/// <summary>The script's fields; of the engine's own components only the public values, as set in the inspector.</summary>
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map) {
 			for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-					f.SetValue(to, Remap(f.GetValue(from), map));
+					if (f.IsPublic || t.Assembly != typeof(Host).Assembly) f.SetValue(to, Remap(f.GetValue(from), map));
 			if (from is Behaviour) ((Behaviour)to).enabledField = ((Behaviour)from).enabledField;
 		}
 

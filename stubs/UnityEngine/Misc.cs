@@ -96,6 +96,7 @@ namespace UnityEngine {
 	}
 
 	public class Coroutine {
+		internal Coroutine() { }
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal string methodName;
@@ -106,6 +107,7 @@ namespace UnityEngine {
 	}
 
 	public class AsyncOperation {
+		internal AsyncOperation() { }
 		internal string scene;
 		public float progress { get; internal set; }
 		public bool isDone { get; internal set; }

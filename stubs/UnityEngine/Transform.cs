@@ -9,6 +9,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		Transform parentField;
 		internal List<Transform> children = new List<Transform>();
+		internal Transform() { }
 		Vector3 localPositionField;
 		Quaternion localRotationField = Quaternion.identity;
 		Vector3 localScaleField = new Vector3(1, 1, 1);
@@ -18,7 +19,7 @@ namespace UnityEngine {
 		public Vector3 localEulerAngles { get { return localRotationField.Euler(); } set { localRotationField = Quaternion.Euler(value); } }
 		internal Transform root { get { return parentField == null ? this : parentField.root; } }
 
-		Vector3 lossyScale {
+		internal Vector3 lossyScale {
 			get {
 				if (parentField == null) return localScaleField;
 				Vector3 p = parentField.lossyScale;
