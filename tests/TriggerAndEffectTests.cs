@@ -56,34 +56,23 @@ public class TriggerAndEffectTests : GameTest {
 	}
 
 	[Fact]
-	public void DestroyedLearningObjectWinsAfterItsDelayAndTheFade() {
-		UIController ui = Play.Level("level_3", out _);
-		LearningDestroyFunctionality l = Make<LearningDestroyFunctionality>();
-		l.ObjectsToActivate = l.ObjectsToDeactivate = new GameObject[0];
-		l._f_DelayMissionCojmplete = 1;
-		l.WinTrigger = l.fade = true;
-		Host.Step();
-		Object.Destroy(l.gameObject);
-		Host.Run(2.9f);
-		Assert.False(ui._panel_MissionComplete.activeSelf);
-		Host.Run(0.2f);
-		Assert.True(ui._panel_MissionComplete.activeSelf);
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
-	public void DestroyedLearningObjectLosesAfterItsDelay() {
-		UIController ui = Play.Level("level_3", out _);
-		LearningDestroyFunctionality l = Make<LearningDestroyFunctionality>();
-		l.ObjectsToActivate = l.ObjectsToDeactivate = new GameObject[0];
-		l._f_DelayMissionCojmplete = 1;
-		l.LoseTrigger = true;
-		Host.Step();
-		Object.Destroy(l.gameObject);
-		Host.Run(0.9f);
-		Assert.False(ui._panel_MissionFail.activeSelf);
-		Host.Run(0.2f);
-		Assert.True(ui._panel_MissionFail.activeSelf);
+	public void DestroyedLearningObjectWinsAfterItsDelayAndTheFadeOrLosesAfterItsDelay() {
+		foreach (bool win in new[] { true, false }) {
+			Host.Reset();
+			UIController ui = Play.Level("level_3", out _);
+			LearningDestroyFunctionality l = Make<LearningDestroyFunctionality>();
+			l.ObjectsToActivate = l.ObjectsToDeactivate = new GameObject[0];
+			l._f_DelayMissionCojmplete = 1;
+			l.WinTrigger = l.fade = win;
+			l.LoseTrigger = !win;
+			Host.Step();
+			Object.Destroy(l.gameObject);
+			GameObject panel = win ? ui._panel_MissionComplete : ui._panel_MissionFail;
+			Host.Run(win ? 2.9f : 0.9f);
+			Assert.False(panel.activeSelf);
+			Host.Run(0.2f);
+			Assert.True(panel.activeSelf);
+		}
 		Assert.Empty(Host.Errors);
 	}
 
