@@ -72,6 +72,7 @@ public static class Scenes {
 			if (shared.ContainsKey(f.Name)) f.SetValue(lv, shared[f.Name]);
 		if (lv is lv_1 l1) l1._parashuteObjects = Many(lv.transform, "_parashuteObjects", 2);
 		if (lv is lv_2 l2) l2.Friends_getInCar = new GameObject[0];
+		if (lv is lv_3 l3) l3._f_Timmer = 100;
 		if (lv is lv_5 l5) l5._go_Dancing_EnemiesOnStart = Many(lv.transform, "dancing enemy", 3);
 		if (lv is lv_10 l10) l10.Slaves = Many(lv.transform, "slave", 5, typeof(Animator));
 		Fill(lv);

@@ -26,6 +26,7 @@ public class CarAI : MonoBehaviour {
 		_b_StopThisCar = false;
 		_rb = GetComponent<Rigidbody> ();
 		startTime = Time.time;
+		lastPosition = this.gameObject.transform.position;
 		// Uses waypoint[0], so the array must hold at least one entry.
 		journeyLength = Vector3.Distance (_Car.position, waypoint [currentIndex].position);
 	}

@@ -643,6 +643,7 @@ public class UIController : MonoBehaviour
         else if (ChargeValue >= 98)
         {
             _t_battryFull.enabled = true;
+            _t_batteryLow.enabled = false;
         }
         else
         {
@@ -851,7 +852,7 @@ public class UIController : MonoBehaviour
         _panel_MissionFail.SetActive(false);
         _panel_MissionComplete.SetActive(false);
         _panel_watchVideo.SetActive(false);
-        _panel_healthbar.SetActive(false);
+        _panel_healthbar.SetActive(true);
         // Level 11's timer stays hidden when the hint bar closes.
         if(_LevelManager._i_LevelNo == 11)
         {

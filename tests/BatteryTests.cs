@@ -38,7 +38,7 @@ public class BatteryTests : GameTest {
 		ui.WatchVideo();
 		Assert.True(Saved == 100 && !ui._panel_watchVideo.activeSelf);
 		Host.Run(1);
-		Assert.True(ui._t_battryFull.enabled && Saved == 99);
+		Assert.True(ui._t_battryFull.enabled && !ui._t_batteryLow.enabled && Saved == 99);
 		Host.SetKey(KeyCode.M, true);
 		Host.Step();
 		Host.Step();

@@ -94,7 +94,7 @@ public class LevelHudTests : GameTest {
 		ui._panel_canvasJeep.SetActive(false);
 		ui.HintBarPanel_Activating();
 		ui.HintBarPanel_DeActivating();
-		Assert.True(!ui._panel_canvasJeep.activeSelf && ui._panel_mobileContros.activeSelf && ui._panel_CF2.activeSelf);
+		Assert.True(!ui._panel_canvasJeep.activeSelf && ui._panel_mobileContros.activeSelf && ui._panel_CF2.activeSelf && ui._panel_healthbar.activeSelf);
 		ui.LocPicActivation();
 		Assert.True(!ui._panel_inGame.activeSelf && ui._panel_MiniMap.transform.position.y == 2000);
 		ui.LocPicActivationReturn();

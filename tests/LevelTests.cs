@@ -147,12 +147,15 @@ public class LevelTests : GameTest {
 		Level(3);
 		lv_3 l = Object.FindObjectOfType<lv_3>();
 		Assert.False(l._panelLOcPic.activeSelf);
-		l._f_Timmer = 2;
+		// L keeps the phone charged, so only the clock can fail the level.
+		Host.SetKey(KeyCode.L, true);
 		l.StartDecreaseTimmer();
 		Assert.True(l._tXt_timmer.gameObject.activeSelf && l._img_timer.gameObject.activeSelf);
 		Host.Run(1.05f);
+		Assert.Equal("99", l._tXt_timmer.text);
+		Assert.Equal(0.99f, l._img_timer.fillAmount, 4);
+		Host.Run(98);
 		Assert.Equal("01", l._tXt_timmer.text);
-		Assert.Equal(0.01f, l._img_timer.fillAmount, 4);
 		Assert.Equal(0, Count("interstitial 5"));
 		Host.Run(1);
 		Assert.Equal(1, Count("interstitial 5"));

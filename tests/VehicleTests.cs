@@ -118,6 +118,9 @@ public class VehicleTests : GameTest {
 	public void TruckTakesItsSpeedFromItsMovement() {
 		CarAI c = Car("Truck", new GameObject("go").transform);
 		c.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 3);
+		c.transform.position = new Vector3(50, 0, -40);
+		Host.Step();
+		Assert.Equal(0.1f, (c.transform.position - new Vector3(50, 0, -40)).magnitude, 4);
 		Host.Run(0.2f);
 		Vector3 p = c.transform.position;
 		Host.Step();
