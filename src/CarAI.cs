@@ -34,12 +34,12 @@ public class CarAI : MonoBehaviour {
 	void Update()
 	{
         // Only an object named exactly Truck overwrites speed, with the distance moved since the
-        // previous frame.
-        if (this.gameObject.name == "Truck")
+        // previous frame over that frame's time (not while time stands still).
+        if (this.gameObject.name == "Truck" && Time.deltaTime > 0)
         {
 
             Debug.Log("speed : " + _rb.velocity.magnitude);
-            speed = (this.gameObject.transform.position - lastPosition).magnitude;
+            speed = (this.gameObject.transform.position - lastPosition).magnitude / Time.deltaTime;
             lastPosition = this.gameObject.transform.position;
             
             Debug.Log("speed lerp : " + speed);

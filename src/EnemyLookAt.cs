@@ -135,7 +135,7 @@ public class EnemyLookAt : MonoBehaviour
 			Nearest_Enemy.gameObject.transform.LookAt(this.gameObject.transform.position);
 			// Adds 180 degrees of yaw after facing the player, so the enemy ends up facing away,
 			// back to the player.
-			Nearest_Enemy.transform.Rotate(Nearest_Enemy.transform.localRotation.x, 180,Nearest_Enemy.transform.localRotation.z);
+			Nearest_Enemy.transform.Rotate(0, 180,0);
 			
 			transform.LookAt (Nearest_Enemy.transform);
 		}

@@ -25,7 +25,7 @@ public class GrabbManager : UnityEngine.MonoBehaviour {
         _enemy.gameObject.transform.LookAt(_player.gameObject.transform.position);
         // The enemy first looks at the player and is then turned a further 180 degrees around its
         // own up axis.
-        _enemy.transform.Rotate(_enemy.transform.localRotation.x, 180f, _enemy.transform.localRotation.z);
+        _enemy.transform.Rotate(0, 180f, 0);
         _player.transform.LookAt(_enemy.transform);
     }
 }

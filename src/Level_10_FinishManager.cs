@@ -30,9 +30,9 @@ public class Level_10_FinishManager : MonoBehaviour {
                 SceneManager.LoadScene("level_11");
             }
         }
-        else
+        else if (col.gameObject.tag == "Player")
         {
-            // Outside level 10, or with no LevelManager, any collider entering ends the season;
+            // Outside level 10, or with no LevelManager, the player entering ends the season;
             // Level_11_CanvasManager must exist.
             _level_11_canvasManager.MissionComplete();
             Debug.Log("Season finish");

@@ -15,7 +15,7 @@ public class TheseSceneEnemies : MonoBehaviour {
 	{
 		for(int j=0;j<_go_TheseSceneEnemies.Length;j++)
 			{
-				if(_go_TheseSceneEnemies[j].gameObject!=null)
+				if(_go_TheseSceneEnemies[j]!=null)
 				{
 					_go_TheseSceneEnemies[j].GetComponent<Invector.v_AIAnimator>().Trick();
 					

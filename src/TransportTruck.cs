@@ -39,7 +39,7 @@ public class TransportTruck : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision other)
 	{
-		if (other.gameObject == childOb) {
+		if (enabled && other.gameObject == childOb) {
 
 			GetComponent<TransportTruck> ().enabled = false;
 			Parent(parentOb, childOb);
@@ -64,7 +64,7 @@ public class TransportTruck : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 
-		if (other.gameObject == childOb) {
+		if (enabled && other.gameObject == childOb) {
 
 			GetComponent<TransportTruck> ().enabled = false;
 			Parent(parentOb, childOb);

@@ -679,7 +679,7 @@ public class UIController : MonoBehaviour
         _panel_LevelScreen.SetActive(false);
         _panel_MainMenu.SetActive(false);
         _panel_MissionComplete.SetActive(false);
-        _panel_HintBars.SetActive(false);
+        _panel_HintBars.SetActive(true);
         _panel_MissionFail.SetActive(false);
         minimapOUT();
     }

@@ -54,13 +54,13 @@ public class lv_3 : MonoBehaviour
     /// </summary>
     IEnumerator DecreaseTimer()
     {
-        while (true)
+        while (_f_Timmer > 0)
         {
             yield return new WaitForSeconds(1);
             _f_Timmer -= 1;
             _tXt_timmer.text = _f_Timmer.ToString("00");
             _img_timer.fillAmount = _f_Timmer / 100;
-            // The loop keeps running after zero, so MissionFail is called every further second.
+            // The loop ends at zero, so MissionFail is called once.
             if (_f_Timmer <= 0)
             {
                 _uiController.MissionFail();

@@ -44,6 +44,7 @@ public class lv_4 : MonoBehaviour
     public void HitBoxColliders()
     {
         _go_hitboxCollider.SetActive(true);
+        CancelInvoke("OffCollider");
         Invoke("OffCollider", 0.5f);
     }
     void OffCollider()

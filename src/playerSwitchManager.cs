@@ -23,12 +23,12 @@ public class playerSwitchManager : UnityEngine.MonoBehaviour {
         _uiController = UnityEngine.Object.FindObjectOfType<UIController>();
     }
     private void Update() {
-        // GetKey fires every frame while the key is held, so the swap and the camera Init repeat
-        // each frame.
-        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.A)) {
+        // GetKey fires every frame while the key is held, so each swap runs only when that
+        // character isn't already the player.
+        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.A) && !_go_GangsterPlayer.activeSelf) {
             ActivateGangster();
         }
-        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.B)) {
+        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.B) && !_go_HackerPlayer.activeSelf) {
             ActivateHacker();
         }
     }

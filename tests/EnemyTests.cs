@@ -163,11 +163,13 @@ public class EnemyTests : FightTest {
 		gp.transform.position = new Vector3(5, 0, 0);
 		Host.SetKey(KeyCode.B, true);
 		Host.Step();
+		hp.transform.position = new Vector3(7, 0, 0);
+		Host.Step();
 		Host.SetKey(KeyCode.B, false);
-		Assert.Equal("5-5+2+2-HP", State());
+		Assert.Equal("5-5+7+2-HP", State());
 		Host.SetKey(KeyCode.A, true);
 		Host.Step();
-		Assert.Equal("5+5-2-2+GP", State());
+		Assert.Equal("5+5-7-7+GP", State());
 
 		Animator an = Make<Animator>();
 		FlyingRobot robot = an.gameObject.AddComponent<FlyingRobot>();

@@ -30,10 +30,12 @@ public class Level11Tests : GameTest {
 	[Fact]
 	public void Level11GameplayRunsTheCutSceneAndWakesItsEnemies() {
 		UIController ui = Load<UIController>("level_11");
+		GameObject[] enemies = Object.FindObjectOfType<TheseSceneEnemies>()._go_TheseSceneEnemies;
+		enemies[0] = null;
 		ui.OpenGamePlay();
 		Assert.True(ui._CutScene.activeSelf && !ui._panel_inGame.activeSelf && Time.timeScale == 1);
-		foreach (GameObject e in Object.FindObjectOfType<TheseSceneEnemies>()._go_TheseSceneEnemies)
-			Assert.Equal(v_AIMotor.AIStates.Chase, e.GetComponent<v_AIController>().currentState);
+		for (int i = 1; i < enemies.Length; i++)
+			Assert.Equal(v_AIMotor.AIStates.Chase, enemies[i].GetComponent<v_AIController>().currentState);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -53,7 +55,9 @@ public class Level11Tests : GameTest {
 		Host.Step();
 		finish = Make<Level_10_FinishManager>();
 		Host.Step();
-		finish.SendMessage("OnTriggerEnter", Make<BoxCollider>("stone"));
+		player = Make<BoxCollider>("player");
+		player.tag = "Player";
+		finish.SendMessage("OnTriggerEnter", player);
 		Assert.True(Object.FindObjectOfType<Level_11_CanvasManager>()._panel_MissionComplete.activeSelf && Logged("Season finish"));
 		Assert.Empty(Host.Errors);
 	}

@@ -100,7 +100,7 @@ public class LevelHudTests : GameTest {
 		ui.LocPicActivationReturn();
 		Assert.True(ui._panel_inGame.activeSelf && ui._panel_MiniMap.transform.position.y == 0);
 		ui.HintBarAppear();
-		Assert.True(!ui._panel_inGame.activeSelf && !ui._panel_HintBars.activeSelf && ui._panel_MiniMap.transform.position.y == 2000);
+		Assert.True(!ui._panel_inGame.activeSelf && ui._panel_HintBars.activeSelf && ui._panel_MiniMap.transform.position.y == 2000);
 		ui.HintBarClosed();
 		Assert.True(ui._panel_inGame.activeSelf && ui._panel_MiniMap.transform.position.y == 0);
 		ui.SneakAlertOff();

@@ -160,6 +160,9 @@ public class LevelTests : GameTest {
 		Host.Run(1);
 		Assert.Equal(1, Count("interstitial 5"));
 		Time.timeScale = 1;
+		Host.Run(2);
+		Assert.Equal("00", l._tXt_timmer.text);
+		Assert.Equal(1, Count("interstitial 5"));
 		l.OpenLOcpicPanel();
 		Host.Run(2);
 		Assert.Equal(1, Count("interstitial 5"));

@@ -117,16 +117,20 @@ public class VehicleTests : GameTest {
 	[Fact]
 	public void TruckTakesItsSpeedFromItsMovement() {
 		CarAI c = Car("Truck", new GameObject("go").transform);
-		c.gameObject.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 3);
+		Rigidbody body = c.gameObject.AddComponent<Rigidbody>();
+		body.velocity = new Vector3(0, 0, 3);
 		c.transform.position = new Vector3(50, 0, -40);
 		Host.Step();
 		Assert.Equal(0.1f, (c.transform.position - new Vector3(50, 0, -40)).magnitude, 4);
-		Host.Run(0.2f);
+		// Pushed to 3 m/s for one frame, the truck keeps driving at 3 m/s, and a pause keeps it.
+		body.velocity = new Vector3(0, 0, 0);
+		Host.Run(1);
 		Vector3 p = c.transform.position;
 		Host.Step();
-		float moved = (c.transform.position - p).magnitude;
+		Assert.Equal(0.1f, (c.transform.position - p).magnitude, 3);
+		Time.timeScale = 0;
 		Host.Step();
-		Assert.Equal(moved, c.speed, 4);
+		Assert.InRange(c.speed, 2.99f, 3.01f);
 		Assert.Empty(Host.Errors);
 	}
 
