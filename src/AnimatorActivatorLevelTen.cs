@@ -1,12 +1,12 @@
 /// <summary>
-/// Calls GotFreeDom on _adcasda as soon as this object starts.
+/// Calls GotFreeDom on _lv_10 as soon as this object starts.
 /// </summary>
 public class AnimatorActivatorLevelTen : UnityEngine.MonoBehaviour {
-    public lv_10 _adcasda;
+    public lv_10 _lv_10;
     public AnimatorActivatorLevelTen() {
     }
     private void Start() {
-        _adcasda.GotFreeDom();
+        _lv_10.GotFreeDom();
     }
     private void Update() {
     }

@@ -34,7 +34,7 @@ public class BriefcaseDectector : MonoBehaviour
     {
         _go_BlastButton.SetActive(true);
     }
-    void Inaaa()
+    void RemoveFireButtonAndBriefcase()
     {
         Destroy(_go_fireButton);
         Destroy(_go_briefCase);
@@ -46,8 +46,8 @@ public class BriefcaseDectector : MonoBehaviour
     {
         _go_Explosions.SetActive(true);
         _go_direction.SetActive(true);
-        // Invoked by name, so renaming Inaaa breaks the delayed cleanup.
-        Invoke("Inaaa", 2f);
+        // Invoked by name, so renaming RemoveFireButtonAndBriefcase breaks the delayed cleanup.
+        Invoke("RemoveFireButtonAndBriefcase", 2f);
         for (int i = 0; i < Fences.Length; i++)
         {
             // Each fence needs a Rigidbody; making it non-kinematic hands it to physics.

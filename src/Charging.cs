@@ -25,7 +25,7 @@ public class Charging : MonoBehaviour {
     /// <summary>
     /// PlayerPrefs key under which the charge level is saved.
     /// </summary>
-    public static readonly string chrsdda = "naam";
+    public static readonly string ChargingKey = "naam";
     void Start () {
 
 		_uiController=FindObjectOfType<UIController> ();
@@ -33,19 +33,19 @@ public class Charging : MonoBehaviour {
 		_b_IncreaseCharging=false;
 
 		// The first run starts full at 100; a saved level below 30 is raised to 30.
-		if (!PlayerPrefs.HasKey(chrsdda)){
+		if (!PlayerPrefs.HasKey(ChargingKey)){
 			_ss_Charging=100;
 			CurrentCharging=100;
 
-			PlayerPrefs.SetFloat (chrsdda, _ss_Charging);
+			PlayerPrefs.SetFloat (ChargingKey, _ss_Charging);
 
 			CurrentCharging=_ss_Charging;
 		}
 		else{
 
-			_ss_Charging=PlayerPrefs.GetFloat(chrsdda);
+			_ss_Charging=PlayerPrefs.GetFloat(ChargingKey);
 
-			CurrentCharging=PlayerPrefs.GetFloat(chrsdda);
+			CurrentCharging=PlayerPrefs.GetFloat(ChargingKey);
 
 			Debug.Log(_ss_Charging+" old charging");
 
@@ -55,7 +55,7 @@ public class Charging : MonoBehaviour {
 				_ss_Charging=30;
 				CurrentCharging=_ss_Charging;
 
-				PlayerPrefs.SetFloat (chrsdda, CurrentCharging);
+				PlayerPrefs.SetFloat (ChargingKey, CurrentCharging);
 			}
 		}
 
@@ -110,7 +110,7 @@ public class Charging : MonoBehaviour {
 		
 						CurrentCharging -= ChargingDecreaseFactor;
 		
-						PlayerPrefs.SetFloat (chrsdda, CurrentCharging);
+						PlayerPrefs.SetFloat (ChargingKey, CurrentCharging);
 		
 						Debug.Log("charging : "+CurrentCharging);
 						//uicontroller control set
@@ -131,7 +131,7 @@ public class Charging : MonoBehaviour {
 				
 		      		CurrentCharging += ChargingIncreaseFactor;
 
-					PlayerPrefs.SetFloat(chrsdda, CurrentCharging);
+					PlayerPrefs.SetFloat(ChargingKey, CurrentCharging);
 				
 					Debug.Log("charging : "+CurrentCharging);
 				    }
@@ -167,7 +167,7 @@ public class Charging : MonoBehaviour {
 
         // Sets a full charge and saves it; the drain loop continues from 100.
         CurrentCharging = 100f;
-        PlayerPrefs.SetFloat(chrsdda, CurrentCharging);
+        PlayerPrefs.SetFloat(ChargingKey, CurrentCharging);
     }
 
 

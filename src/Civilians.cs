@@ -29,13 +29,10 @@ public class Civilians : MonoBehaviour {
 
 		gameObject.SetActive (false);
 
-		Invoke ("MissionComplete", 1.5f);
+		Invoke ("MissionFail", 1.5f);
 	}
 
-	/// <summary>
-	/// Despite its name, this fails the mission.
-	/// </summary>
-	public void MissionComplete()
+	public void MissionFail()
 	{
 		Debug.Log ("civilian se mission fail called");
 

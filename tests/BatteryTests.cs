@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class BatteryTests : GameTest {
-	static float Saved { get { return PlayerPrefs.GetFloat(Charging.chrsdda); } }
+	static float Saved { get { return PlayerPrefs.GetFloat(Charging.ChargingKey); } }
 
 	[Fact]
 	public void BatteryDrainsOffersTheVideoOnceWhenLowAndFailsTheMissionAtZero() {
@@ -13,7 +13,7 @@ public class BatteryTests : GameTest {
 		Assert.Equal(0.99f, ui._imgCharging.fillAmount, 3);
 		Host.Run(2);
 		Assert.False(ui._t_battryFull.enabled || ui._t_batteryLow.enabled || ui._panel_watchVideo.activeSelf);
-		PlayerPrefs.SetFloat(Charging.chrsdda, 20);
+		PlayerPrefs.SetFloat(Charging.ChargingKey, 20);
 		ui = Level(2);
 		Host.Run(15);
 		Assert.True(Saved == 15 && ui._t_batteryLow.enabled && ui._panel_watchVideo.activeSelf);
@@ -29,7 +29,7 @@ public class BatteryTests : GameTest {
 
 	[Fact]
 	public void WatchedVideoKeyAndChargerRefillTheBattery() {
-		PlayerPrefs.SetFloat(Charging.chrsdda, 40);
+		PlayerPrefs.SetFloat(Charging.ChargingKey, 40);
 		UIController ui = Level(5);
 		Host.Run(1);
 		Assert.Equal(39, Saved);

@@ -233,7 +233,7 @@ public class LevelTests : GameTest {
 		Level(10);
 		lv_10 l = Object.FindObjectOfType<lv_10>();
 		AnimatorActivatorLevelTen a = Make<AnimatorActivatorLevelTen>();
-		a._adcasda = l;
+		a._lv_10 = l;
 		string Shown() => string.Concat(l.Slaves.Select(o => o.activeSelf ? "1" : "0"));
 		RuntimeAnimatorController C(int i) => l.Slaves[i].GetComponent<Animator>().runtimeAnimatorController;
 		Host.Step();
