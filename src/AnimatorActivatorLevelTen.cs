@@ -3,8 +3,6 @@
 /// </summary>
 public class AnimatorActivatorLevelTen : UnityEngine.MonoBehaviour {
     public lv_10 _lv_10;
-    public AnimatorActivatorLevelTen() {
-    }
     private void Start() {
         _lv_10.GotFreeDom();
     }

@@ -6,8 +6,6 @@ public class AutoType : UnityEngine.MonoBehaviour {
     public string story;
     public UnityEngine.GameObject _nextPanel;
     private LevelManager _levelManager;
-    public AutoType() {
-    }
     private void Start() {
         // Resets the time scale because WaitForSeconds runs on scaled time and would stall at 0.
         UnityEngine.Time.timeScale = 1f;

@@ -6,8 +6,6 @@ public class CompanionCustom : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject HintBarFirnd_Two;
     public UnityEngine.GameObject HintBarFirnd_Three;
     public UnityEngine.GameObject _Player;
-    public CompanionCustom() {
-    }
     private void Start() {
     }
     private void Update() {

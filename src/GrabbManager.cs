@@ -7,8 +7,6 @@ public class GrabbManager : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject _enemy;
     private UnityEngine.Animator _animtor_player;
     private UnityEngine.Animator _animtor_enemy;
-    public GrabbManager() {
-    }
     private void Start() {
         _animtor_player = _player.GetComponent<UnityEngine.Animator>();
         _animtor_enemy = _enemy.GetComponent<UnityEngine.Animator>();

@@ -6,8 +6,6 @@ public class LocPicActivation : UnityEngine.MonoBehaviour {
     private UIController _uiController;
     public UnityEngine.UI.Text _t_movesLefts;
     public UnityEngine.GameObject _go_hintBarLOcPic;
-    public LocPicActivation() {
-    }
     private void Start() {
         _LHContainer = UnityEngine.Object.FindObjectOfType<LHToolkit.LHContainer>();
         _uiController = UnityEngine.Object.FindObjectOfType<UIController>();

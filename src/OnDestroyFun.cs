@@ -6,8 +6,6 @@ public class OnDestroyFun : UnityEngine.MonoBehaviour {
     private lv_2 _level_2;
     public UnityEngine.GameObject _radio;
     public UnityEngine.GameObject _pickUp;
-    public OnDestroyFun() {
-    }
     private void Start() {
         _level_2 = UnityEngine.Object.FindObjectOfType<lv_2>();
     }

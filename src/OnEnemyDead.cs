@@ -11,8 +11,6 @@ public class OnEnemyDead : UnityEngine.MonoBehaviour {
     /// </summary>
     public OnEnemyDead.EnabelAfter[] enableAfter;
     public OnEnemyDead.DisabelAfter[] disableAfter;
-    public OnEnemyDead() {
-    }
     private void Start() {
     }
     private void Update() {
@@ -71,12 +69,12 @@ public class OnEnemyDead : UnityEngine.MonoBehaviour {
             UnityEngine.Object.Destroy(comp);
         }
     }
-    public enum DisabelAfter : int {
+    public enum DisabelAfter {
         AllEnemyKilled = 0,
         ThisEnemyKilled = 1,
         NoOfEnemyKilled = 2,
     }
-    public enum EnabelAfter : int {
+    public enum EnabelAfter {
         AllEnemyKilled = 0,
         ThisEnemyKilled = 1,
         NoOfEnemyKilled = 2,

@@ -5,8 +5,6 @@ public class ParashuteManager : UnityEngine.MonoBehaviour {
     private UnityEngine.Rigidbody _rb;
     public UnityEngine.UI.Text _t_speed;
     private float RotateSpeed = 60f;
-    public ParashuteManager() {
-    }
     private void Start() {
         _rb = base.GetComponent<UnityEngine.Rigidbody>();
     }

@@ -4,8 +4,6 @@
 public class SceneLinker : UnityEngine.MonoBehaviour {
     public float _f_time;
     public string _SceneName;
-    public SceneLinker() {
-    }
     private void Start() {
         base.Invoke("SceneName", _f_time);
     }

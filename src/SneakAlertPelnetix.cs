@@ -3,8 +3,6 @@
 /// </summary>
 public class SneakAlertPelnetix : UnityEngine.MonoBehaviour {
     private UIController _uiController;
-    public SneakAlertPelnetix() {
-    }
     private void Start() {
         _uiController = UnityEngine.Object.FindObjectOfType<UIController>();
     }

@@ -4,8 +4,6 @@
 public class SplashScreenManager : UnityEngine.MonoBehaviour {
     public float _f_splashScreenDelay;
     public static bool _b_commingFromSplash;
-    public SplashScreenManager() {
-    }
     private void Start() {
         _b_commingFromSplash = true;
         base.Invoke("OpenMainMenu", _f_splashScreenDelay);

@@ -11,8 +11,6 @@ public class TriggerSystem : UnityEngine.MonoBehaviour {
     public bool LoseTrigger;
     public bool fade;
     public float _f_DelayMissionCojmplete;
-    public TriggerSystem() {
-    }
     private void Start() {
         _uiController = UnityEngine.Object.FindObjectOfType<UIController>();
     }

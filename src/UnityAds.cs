@@ -3,10 +3,6 @@ using UnityEngine.UI;
 
 public class UnityAds : MonoBehaviour {
 	public string UnityAd_ID;
-	public UnityAds()
-	{
-		
-	}
 
 	void Start ()
 	{

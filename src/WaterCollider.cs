@@ -4,8 +4,6 @@
 public class WaterCollider : UnityEngine.MonoBehaviour {
     private LevelManager _levelManager;
     private UIController _uicontroller;
-    public WaterCollider() {
-    }
     private void Start() {
         _levelManager = UnityEngine.Object.FindObjectOfType<LevelManager>();
         _uicontroller = UnityEngine.Object.FindObjectOfType<UIController>();

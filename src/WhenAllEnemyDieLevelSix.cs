@@ -8,8 +8,6 @@ public class WhenAllEnemyDieLevelSix : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject _companion_1;
     public UnityEngine.GameObject _hintBarYourFriendAreSave;
     public UnityEngine.GameObject _winTrigger;
-    public WhenAllEnemyDieLevelSix() {
-    }
     private void Start() {
         AssignDirection();
         base.Invoke("YourFriendsAreSAve", 4f);

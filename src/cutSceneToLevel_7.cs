@@ -6,10 +6,8 @@ public class cutSceneToLevel_7 : UnityEngine.MonoBehaviour {
     public UnityEngine.UI.Text AsyncProgress;
     public UnityEngine.UI.Image AsyncImage;
     public UnityEngine.GameObject _imgBG;
-    private UnityEngine.AsyncOperation @async;
+    private UnityEngine.AsyncOperation async;
     private bool bartrue;
-    public cutSceneToLevel_7() {
-    }
     /// <summary>
     /// On skipBtn the load is left to whatever calls openLvSeven, so only the automatic half-second
     /// start is skipped.
@@ -23,8 +21,8 @@ public class cutSceneToLevel_7 : UnityEngine.MonoBehaviour {
         if (bartrue) {
             // LoadSceneAsync progress runs from 0 to 1, so 0.45 shows as 45%; the cast truncates
             // rather than rounds.
-            AsyncProgress.text = (int)(@async.progress * 100f) + "%";
-            AsyncImage.fillAmount = @async.progress;
+            AsyncProgress.text = (int)(async.progress * 100f) + "%";
+            AsyncImage.fillAmount = async.progress;
         }
     }
     public void openLvSeven() {
@@ -33,7 +31,7 @@ public class cutSceneToLevel_7 : UnityEngine.MonoBehaviour {
         base.StartCoroutine("LoadScene", "level_7");
     }
     private System.Collections.IEnumerator LoadScene(string Level) {
-        @async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(Level, UnityEngine.SceneManagement.LoadSceneMode.Single);
+        async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(Level, UnityEngine.SceneManagement.LoadSceneMode.Single);
         yield return null;
     }
 }

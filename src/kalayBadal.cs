@@ -2,8 +2,6 @@
 /// Loads level_1 when Level_One is called.
 /// </summary>
 public class kalayBadal : UnityEngine.MonoBehaviour {
-    public kalayBadal() {
-    }
     private void Start() {
     }
     private void Update() {

@@ -13,8 +13,6 @@ public class lv_7Designer : UnityEngine.MonoBehaviour {
     [UnityEngine.HideInInspector]
     public int _i_noOfMachinesDiffused;
     public int _i_NoOfMAchines;
-    public lv_7Designer() {
-    }
     private void Start() {
         _go_particle.SetActive(false);
         // The trigger stays off until three machines are defused, so walking in earlier cannot

@@ -1,6 +1,4 @@
 public class lv_8_trigger : UnityEngine.MonoBehaviour {
-    public lv_8_trigger() {
-    }
     private void Start() {
     }
     private void Update() {

@@ -5,14 +5,12 @@
 public class playerSwitchManager : UnityEngine.MonoBehaviour {
     private Invector.CharacterController.vTopDownController _vTopDownController;
     private v3rdPersonCamera _v3rdPersonCamera;
-    [UnityEngine.HeaderAttribute("Player Switch")]
+    [UnityEngine.Header("Player Switch")]
     public UnityEngine.GameObject _go_GangsterPlayer;
     public UnityEngine.GameObject _go_GangsterCompanion;
     public UnityEngine.GameObject _go_HackerPlayer;
     public UnityEngine.GameObject _go_HackerCompanion;
     private UIController _uiController;
-    public playerSwitchManager() {
-    }
     /// <summary>
     /// Both finds run before ActivateGangster because it calls _v3rdPersonCamera.Init.
     /// </summary>

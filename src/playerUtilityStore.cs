@@ -2,8 +2,6 @@
 /// Static PlayerPrefs accessors for saved progress and counts.
 /// </summary>
 public class playerUtilityStore : UnityEngine.MonoBehaviour {
-    public playerUtilityStore() {
-    }
     public static void SetUnlockedLevelNo(int levelunlocked) {
         UnityEngine.PlayerPrefs.SetInt(ConstantsCustom.UNLOCKEDLEVELSNO, levelunlocked);
     }

@@ -2,8 +2,6 @@
 /// Logs the name of whatever enters the trigger.
 /// </summary>
 public class temp : UnityEngine.MonoBehaviour {
-    public temp() {
-    }
     private void Start() {
     }
     private void Update() {
