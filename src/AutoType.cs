@@ -14,13 +14,11 @@ public class AutoType : UnityEngine.MonoBehaviour {
         base.StartCoroutine("PlayText");
     }
     private System.Collections.IEnumerator PlayText() {
-        string text = story;
         int index = 0;
         // At 0.07 s per character, a 100-character story takes about 7 seconds; an empty story
         // opens the next panel at once.
-        while (index < text.Length) {
-            char letter = text[index];
-            _t_txt.text += letter;
+        while (index < story.Length) {
+            _t_txt.text += story[index];
             yield return new UnityEngine.WaitForSeconds(0.07f);
             index++;
         }

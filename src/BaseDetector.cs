@@ -74,8 +74,7 @@ public class BaseDetector : MonoBehaviour {
     private void OpenMele()
     {
         Destroy(_parashuteCamera);
-        Transform _fps_transform = transform.parent;
-        _levelOneScript.OnInvectorAfterLanding(_fps_transform);
+        _levelOneScript.OnInvectorAfterLanding(transform.parent);
         _uicontroller.HintBarPanel_DeActivating();
     }
 

@@ -32,7 +32,7 @@ public class CutSceneToLevel_1 : MonoBehaviour {
         {
 
             // async.progress runs 0 to 1, so 0.45 shows as "45%".
-            AsyncProgress.text = (int)(async.progress * 100)   + "%".ToString();
+            AsyncProgress.text = (int)(async.progress * 100)   + "%";
             AsyncImage.fillAmount = async.progress;
         }
     }

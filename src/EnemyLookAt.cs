@@ -28,7 +28,6 @@ public class EnemyLookAt : MonoBehaviour
 	
 	void Update () 
 	{
-		Vector3 forward = Origin.transform.TransformDirection(Vector3.forward);
 	}
 	
 	public void Look_Enemy()

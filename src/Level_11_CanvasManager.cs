@@ -79,7 +79,7 @@ public class Level_11_CanvasManager : MonoBehaviour
         {
 
             // async.progress runs 0 to 1; for example 0.9 shows "90%".
-            AsyncProgress.text = (int)(async.progress * 100) + "%".ToString();
+            AsyncProgress.text = (int)(async.progress * 100) + "%";
             AsyncImage.fillAmount = async.progress;
         }
     }

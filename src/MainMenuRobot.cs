@@ -56,7 +56,7 @@ public class MainMenuRobot : MonoBehaviour {
         if (bartrue)
         {
 
-            AsyncProgress.text = (int)(async.progress * 100) + "%".ToString();
+            AsyncProgress.text = (int)(async.progress * 100) + "%";
             AsyncImage.fillAmount = async.progress;
         }
     }

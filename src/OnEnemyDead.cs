@@ -64,8 +64,7 @@ public class OnEnemyDead : UnityEngine.MonoBehaviour {
         }
         // Destroying every MonoBehaviour also removes this component, so this must stay the last
         // step.
-        UnityEngine.MonoBehaviour[] comps = base.GetComponents<UnityEngine.MonoBehaviour>();
-        foreach (UnityEngine.Component comp in comps) {
+        foreach (UnityEngine.Component comp in base.GetComponents<UnityEngine.MonoBehaviour>()) {
             UnityEngine.Object.Destroy(comp);
         }
     }

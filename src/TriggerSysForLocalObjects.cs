@@ -87,7 +87,6 @@ public class TriggerSysForLocalObjects : MonoBehaviour
     {
         Debug.Log("Opening first gate");
         // Needs a lv_1_jungle in the scene.
-        lv_1_jungle _l_ = FindObjectOfType<lv_1_jungle>();
-        _l_.OpenWearHouseGate();
+        FindObjectOfType<lv_1_jungle>().OpenWearHouseGate();
     }
 }

@@ -207,7 +207,7 @@ public class UIController : MonoBehaviour
             // 0% to 90% before the scene switches, e.g. 0.45 shows "45%".
             AsyncProgress.text = ((int)(async.progress * 100f)).ToString() + "%";
             // fillAmount takes 0..1, so the raw progress value is used without the 100x scale.
-            AsyncImage.fillAmount = (float)async.progress;
+            AsyncImage.fillAmount = async.progress;
 
         }
 
@@ -1161,7 +1161,7 @@ public class UIController : MonoBehaviour
     //publicCalling
     void byDefaultMaxLevelSet()
     {
-        int reached = playerUtilityStore.GetUnlockedLevelNo();
+        playerUtilityStore.GetUnlockedLevelNo();
     }
     public void Pause_btn()
     {

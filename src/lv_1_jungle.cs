@@ -66,9 +66,8 @@ public class lv_1_jungle : MonoBehaviour
 
     public void OpenWearHouseGate()
     {
-        Animator anim = _wearHouseGate.GetComponent<Animator>();
         // The string must match the Animator parameter name exactly.
-        anim.SetBool("openWearHouseGatw", true);
+        _wearHouseGate.GetComponent<Animator>().SetBool("openWearHouseGatw", true);
     }
 
     public void DestroyGraggPanel()
